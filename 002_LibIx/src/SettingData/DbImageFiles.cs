@@ -7,8 +7,8 @@ using System.IO;
 using LibIx.Entities.Setting;
 using System.Data.Common;
 
-using LibNorvevia4.Net.System.Data.Common;
-using LibNorvevia4.Net.System.IO.FileSystem;
+using LibAip4.Net.System.Data.Common;
+using LibAip4.Net.System.IO.FileSystem;
 
 using static LibIx.IxgConsts;
 
@@ -356,7 +356,7 @@ SELECT
                     }
 
                     // for Debug
-                    LibNorvevia4.Net.Application.AppCommon.Logger.Debug($"Import: TermNo[{termNo}]: {nameof(M_WALLPAPER)}: FileName[{transferFile.FieInfo.FileName}]");
+                    LibAip4.Net.Application.AppCommon.Logger.Debug($"Import: TermNo[{termNo}]: {nameof(M_WALLPAPER)}: FileName[{transferFile.FieInfo.FileName}]");
                 }
             }
         }
@@ -391,9 +391,9 @@ SELECT
             // cleaned up on dispose.
             using (var extractDir = new TemporaryDirectoryWork(Path.Combine(Path.GetDirectoryName(archiveFilePath), EXTRACT_DIR_NAME), false))
             {
-                LibNorvevia4.Net.System.IO.FileSystem.Tar.ExtractToFile(
+                LibAip4.Net.System.IO.FileSystem.Tar.ExtractToFile(
                         archiveFilePath
-                        ,new LibNorvevia4.Net.System.IO.FileSystem.Tar.Param { Compression = LibNorvevia4.Net.System.IO.FileSystem.Tar.ECompression.XZ }, extractDir.Path
+                        ,new LibAip4.Net.System.IO.FileSystem.Tar.Param { Compression = LibAip4.Net.System.IO.FileSystem.Tar.ECompression.XZ }, extractDir.Path
                     );
 
                 foreach (var extractedFile in Directory.GetFiles(extractDir.Path))
@@ -401,15 +401,14 @@ SELECT
                     using (var read = new FileStream(extractedFile, FileMode.Open))
                     {
                         string fileName = Path.GetFileName(extractedFile);
-                        // Throws for any extracted file whose name does not parse, so the skip
-                        // branch below only sees names with a known prefix.
-                        var fi = new TransferImageFileName(fileName);
-                        string fileNameNoExt = Path.GetFileNameWithoutExtension(fi.FileName);
+                        // A name that does not parse goes to the skip branch below.
+                        var fi = TransferImageFileName.Divide(out _, out _, out _, fileName) ? new TransferImageFileName(fileName) : null;
+                        string fileNameNoExt = Path.GetFileNameWithoutExtension(fi?.FileName);
                         byte[] bin = new byte[read.Length];
                         read.Read(bin, 0, bin.Length);
 
                         INorveviaDbEntityLight wf;
-                        if (fileName.StartsWith(IxgConsts.TransferImageFilePrefix.TOP_PREFIX))
+                        if (fi != null && fileName.StartsWith(IxgConsts.TransferImageFilePrefix.TOP_PREFIX))
                         {
                             wf = new M_WALLPAPER
                             {
@@ -419,7 +418,7 @@ SELECT
                                 WALLPAPAER_BIN = bin,
                             };
                         }
-                        else if (fileName.StartsWith(IxgConsts.TransferImageFilePrefix.THUMBNAIL_PREFIX))
+                        else if (fi != null && fileName.StartsWith(IxgConsts.TransferImageFilePrefix.THUMBNAIL_PREFIX))
                         {
                             wf = new M_THUMBNAIL
                             {
@@ -432,7 +431,7 @@ SELECT
                         else
                         {
                             // とりあえず無視
-                            LibNorvevia4.Net.Application.AppCommon.Logger.Debug($"SKIP: Unknown image file[{extractedFile}]");
+                            LibAip4.Net.Application.AppCommon.Logger.Debug($"SKIP: Unknown image file[{extractedFile}]");
                             continue;
                         }
 

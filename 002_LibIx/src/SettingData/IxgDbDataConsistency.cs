@@ -3,7 +3,7 @@ using System.Linq;
 using System.Data.SQLite;
 using System.Data.Common;
 
-using LibNorvevia4.Net.System.Data.Common;
+using LibAip4.Net.System.Data.Common;
 using LibIx.Commons;
 
 using LibIx.Entities.Setting;
@@ -48,8 +48,7 @@ namespace LibIx.SettingData
         /// <returns><paramref name="gwa"/></returns>
         public static M_GWA UpdateIVRLanguageKbn(M_GWA gwa)
         {
-            // In these columns 2 means true, matching ETrue1False2.
-            int trueNum = 2/* True相当 */;
+            int trueNum = (int)IxgConsts.ETrue1False2.True;
 
             switch (gwa.IVR_INITIAL_LANGUAGE_KBN)
             {

@@ -5,7 +5,7 @@ using System.Data.SQLite;
 using System.Threading;
 using System.Data.Common;
 
-using LibNorvevia4.Net.System.Data.Common;
+using LibAip4.Net.System.Data.Common;
 
 using LibIx.Entities.Setting;
 using LibIx.Commons;

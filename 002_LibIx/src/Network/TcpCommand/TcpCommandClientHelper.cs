@@ -173,7 +173,7 @@ namespace LibIx.Network.TcpCommand
                 if (read[0] != 0x01 || read[1] != 0x37)
                     throw new TcpCommandException(TcpCommandExceptionCode.ResponseTypeMismatch);
                 var response = new TcpCommandResponseDTO.MCastFWSendCancelCommandResponse();
-                response.ExecutionResult = (TcpCommandResponseDTO.CommonExecutionResult)ByteUtil.BytesToInt(read, 2, ByteUtil.Endian.Big);
+                response.ExecutionResult = (TcpCommandResponseDTO.CommonExecutionResult)ByteUtil.BytesToShort(read, 2, ByteUtil.Endian.Big);
                 return response;
             }
 
@@ -216,7 +216,7 @@ namespace LibIx.Network.TcpCommand
                         throw new TcpCommandException(TcpCommandExceptionCode.ResponseTypeMismatch);
                 }
                 var response = new TcpCommandResponseDTO.FWUnzipCommandResponse();
-                response.ExecutionResult = (TcpCommandResponseDTO.CommonExecutionResult)ByteUtil.BytesToInt(read, 2, ByteUtil.Endian.Big);
+                response.ExecutionResult = (TcpCommandResponseDTO.CommonExecutionResult)ByteUtil.BytesToShort(read, 2, ByteUtil.Endian.Big);
                 return response;
             }
 
@@ -299,7 +299,7 @@ namespace LibIx.Network.TcpCommand
                         throw new TcpCommandException(TcpCommandExceptionCode.ResponseTypeMismatch);
                 }
                 var response = new TcpCommandResponseDTO.FWUpdateCommandResponse();
-                response.ExecutionResult = (TcpCommandResponseDTO.CommonExecutionResult)ByteUtil.BytesToInt(read, 2, ByteUtil.Endian.Big);
+                response.ExecutionResult = (TcpCommandResponseDTO.CommonExecutionResult)ByteUtil.BytesToShort(read, 2, ByteUtil.Endian.Big);
                 return response;
             }
 
@@ -339,7 +339,7 @@ namespace LibIx.Network.TcpCommand
                         throw new TcpCommandException(TcpCommandExceptionCode.ResponseTypeMismatch);
                 }
                 var response = new TcpCommandResponseDTO.FWUpdateConfirmCommandResponse();
-                response.ExecutionResult = (TcpCommandResponseDTO.CommonExecutionResult)ByteUtil.BytesToInt(read, 2, ByteUtil.Endian.Big);
+                response.ExecutionResult = (TcpCommandResponseDTO.CommonExecutionResult)ByteUtil.BytesToShort(read, 2, ByteUtil.Endian.Big);
                 if(response.ExecutionResult==TcpCommandResponseDTO.CommonExecutionResult.Success)
                 {
                     var progress = ByteUtil.BytesToUShort(read, 8, ByteUtil.Endian.Big);

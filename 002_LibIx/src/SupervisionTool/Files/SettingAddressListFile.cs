@@ -42,7 +42,7 @@ namespace LibIx.SupervisionTool.Files
             // so it is never encrypted twice.
             if (File.Exists(targetFilePathEnc))
             {
-                LibNorvevia4.Net.Application.AppCommon.Logger?.Info("Address book file encryption already completed");
+                LibAip4.Net.Application.AppCommon.Logger?.Info("Address book file encryption already completed");
                 return;
             }
 
@@ -67,7 +67,7 @@ namespace LibIx.SupervisionTool.Files
         /// </summary>
         private static void UpgradeFile(string targetFilePath, string upgradeFilePath)
         {
-            LibNorvevia4.Net.Application.AppCommon.Logger?.Debug($"Load: File[{targetFilePath}]");
+            LibAip4.Net.Application.AppCommon.Logger?.Debug($"Load: File[{targetFilePath}]");
 
             // Read fully into memory before the writer truncates the same path; the header line is
             // dropped and replaced with a fixed one below.
@@ -100,14 +100,14 @@ namespace LibIx.SupervisionTool.Files
             }
             catch (Exception ex)
             {
-                LibNorvevia4.Net.Application.AppCommon.Logger.Error(ex, ex.Message);
+                LibAip4.Net.Application.AppCommon.Logger.Error(ex, ex.Message);
                 // A half-written file is removed rather than left under the plain name, so no
                 // rename happens and the next run finds no encrypted file.
                 File.Delete(targetFilePath);
                 return;
             }
 
-            LibNorvevia4.Net.Application.AppCommon.Logger?.Debug($"Address list file upgrade: [{targetFilePath}]->[{upgradeFilePath}]");
+            LibAip4.Net.Application.AppCommon.Logger?.Debug($"Address list file upgrade: [{targetFilePath}]->[{upgradeFilePath}]");
             // ファイル名の変更（暗号化対応でつけた名前に変更）
             File.Move(targetFilePath, upgradeFilePath);
         }
