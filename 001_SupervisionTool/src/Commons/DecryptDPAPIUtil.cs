@@ -1,7 +1,6 @@
 using System;
 using SupervisionTool.ConfigFiles;
 using System.Windows.Forms;
-using EvnoNo.Library;
 using LibIx.Commons;
 
 namespace SupervisionTool.Commons

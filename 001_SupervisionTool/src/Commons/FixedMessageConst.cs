@@ -1,4 +1,4 @@
-using MessageCommon;
+using static SupervisionTool.Commons.MessageCommon;
 using System.Collections.Generic;
 using System.Linq;
 

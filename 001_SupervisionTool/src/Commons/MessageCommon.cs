@@ -1,7 +1,3 @@
-using LibAip4.Common;
-using LibIx.Framework.File;
-using LibIx.Framework.FileAccess;
-using LibIx.Framework.Logger;
 using System;
 using System.Collections.Generic;
 

@@ -5,7 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using SupervisionTool.Commons;
-using SupervisionTool.Commons.SSConstLanguage;
+using static SupervisionTool.Commons.SSConstLanguage;
 using SupervisionTool.ConfigFiles;
 using SupervisionTool.Displays;
 using SupervisionTool.Forms;

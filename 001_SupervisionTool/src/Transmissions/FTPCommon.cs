@@ -1,6 +1,4 @@
 using LibIx.Commons;
-using LibIx.IxgConsts;
-using LibIx.IxgConsts.Ixw;
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
 using System;

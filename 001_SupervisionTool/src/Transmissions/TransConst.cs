@@ -1,4 +1,4 @@
-using SupervisionTool.Commons.SSConstLanguage;
+using static SupervisionTool.Commons.SSConstLanguage;
 using System.Collections.Generic;
 using LibIx.Commons;
 
@@ -10,7 +10,7 @@ namespace SupervisionTool.Transmissions
     /// status. The values are compared against peer data, so changing one breaks matching with the
     /// devices.
     /// </summary>
-    public class TransConst
+    public partial class TransConst
     {
         // メッセージ区切り文字
         public const string MESSAGE_SEPARATOR = "&&&";
