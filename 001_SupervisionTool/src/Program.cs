@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using NLog.Config;
 using LibIx.Security;
-using LibIx.IxgConsts;
+using static LibIx.IxgConsts;
 using SupervisionTool.ConfigFiles;
 using SupervisionTool.Commons;
 using SupervisionTool.Displays;

@@ -273,11 +273,11 @@ namespace C1.Win.C1FlexGrid
             get { return m_Grid.Cols.IndexOf(this); }
         }
 
-        /// <summary>Width in pixels; the user changes it by dragging the border in the header.</summary>
+        /// <summary>Width in pixels; set by the screens, or by the user dragging the border in the header.</summary>
         public int Width
         {
             get { return m_Width; }
-            internal set { m_Width = value; m_Grid.Changed(); }
+            set { m_Width = value; m_Grid.Changed(); }
         }
 
         /// <summary>False hides the column (it still counts).</summary>

@@ -776,8 +776,37 @@ namespace SupervisionTool.Commons
             Dictionary<string, string> values = ReadKeyValueFile(file);
             SetValue(values, ConfigurationData.KEY_LINE_WATCH_TYPE, x => data.LineWatchType = TryParseInt32(x));
             SetValue(values, ConfigurationData.KEY_TROUBLE_WATCH_TYPE, x => data.TroubleWatchType = TryParseInt32(x));
+            // 環境設定画面の設定値（SMTP認証パスワードは復号する）
+            foreach (KeyValuePair<string, string> pair in values)
+            {
+                data.SetValue(pair.Key, pair.Key == SSConst.KEY_DATA_AUTH_PASSWORD ? DecryptAdminPass(pair.Value) : pair.Value);
+            }
             MainDataList.ConfigData = data;
             return true;
+        }
+
+        /// <summary>
+        /// ConfigurationData.XML をデータ保存先に書く（SMTP認証パスワードは暗号化する）
+        /// </summary>
+        public static DialogResult WriteConfigurationDataFile()
+        {
+            try
+            {
+                Dictionary<string, string> values = new Dictionary<string, string>(MainDataList.ConfigData.Values);
+                string pass;
+                if (values.TryGetValue(SSConst.KEY_DATA_AUTH_PASSWORD, out pass) && !string.IsNullOrEmpty(pass))
+                {
+                    values[SSConst.KEY_DATA_AUTH_PASSWORD] = DPAPIUtil.Encrypt(pass);
+                }
+                NormalCreateFolder(g_ProgramDataPath);
+                WriteKeyValueFile(g_ProgramDataPath + SSConst.CONFIGURATION_DATA_PATH, SSConst.SUPERVISION_NODE_CONFIGURATIONDATA, values);
+                return DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                MessageError("SSCommon", MethodBase.GetCurrentMethod().Name, ex);
+                return DialogResult.Abort;
+            }
         }
 
         /// <summary>
@@ -964,6 +993,35 @@ namespace SupervisionTool.Commons
                     };
                 }
                 MainDataList.InputStyle = styles;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                WriteLog("Exception::SSCommon::" + MethodBase.GetCurrentMethod().Name + "::" + file + "::" + ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 一覧の列スタイル（データ保存先の Config\ListHeaderStyle_&lt;言語&gt;.XML、ReplaceXMLFile が置いたもの）を
+        /// MainDataList.HeaderStyles に読む
+        /// </summary>
+        public static bool IsHeaderStyleFileLoad()
+        {
+            string file = g_ProgramDataPath + SSConst.CONFIG_DIRECTORY + g_FileHeaderStyleList;
+            try
+            {
+                Dictionary<string, ListHeaderStyle> styles = new Dictionary<string, ListHeaderStyle>();
+                foreach (XmlElement element in ReadKeyElements(file))
+                {
+                    styles[element.GetAttribute(SSConst.SUPERVISION_NAME)] = new ListHeaderStyle
+                    {
+                        Width = TryParseInt32(element.GetAttribute("WIDTH")),
+                        Visible = TryParseBoolean(element.GetAttribute("VISIBLE")),
+                        Indispensable = TryParseBoolean(element.GetAttribute("INDISPENSABLE")),
+                    };
+                }
+                MainDataList.HeaderStyles = styles;
                 return true;
             }
             catch (Exception ex)

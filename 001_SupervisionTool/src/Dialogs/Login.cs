@@ -272,7 +272,7 @@ namespace SupervisionTool.Dialogs
         {
             try
             {
-                SSCommon.g_LoginCondition = SSCommon.LoginStatus.Init;
+                SSCommon.g_LoginCondition = SSCommon.LoginStatus.Logout;
                 this.Close();
             }
             catch (Exception ex)
@@ -310,7 +310,7 @@ namespace SupervisionTool.Dialogs
             {
                 if (SSCommon.g_LoginCondition == SSCommon.LoginStatus.DisplayLogin)
                 {
-                    SSCommon.g_LoginCondition = SSCommon.LoginStatus.Init;
+                    SSCommon.g_LoginCondition = SSCommon.LoginStatus.Logout;
                 }
             }
             catch (Exception ex)

@@ -1,12 +1,17 @@
 using C1.Win.C1FlexGrid;
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
-using SupervisionTool.Dao;
-using SupervisionTool.Devices.Aails;
 using SupervisionTool.Forms;
-using SupervisionTool.UserControl;
+using SupervisionTool.Controls;
+using SupervisionTool.Transmissions;
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 
@@ -337,6 +342,502 @@ namespace SupervisionTool.Displays
                 // font or text, and the rest keep their designer values.
                 throw;
             }
+        }
+
+        /// <summary>
+        /// Gives every radio button its setting key and the value it stands for, and hooks the
+        /// handler that keeps the SMTP choices and the dependent controls in step with it.
+        /// </summary>
+        private void InitializeRadioButton()
+        {
+            try
+            {
+                SetRadioButton(rbLineFixedTimeWatch, ConfigurationData.KEY_LINE_WATCH_TYPE, ConfigurationData.WATCH_TYPE_FIXED_TIME.ToString());
+                SetRadioButton(rbLineCycleWatch, ConfigurationData.KEY_LINE_WATCH_TYPE, ConfigurationData.WATCH_TYPE_CYCLE.ToString());
+                SetRadioButton(rbLineUnAutomaticWatch, ConfigurationData.KEY_LINE_WATCH_TYPE, ConfigurationData.WATCH_TYPE_NONE.ToString());
+                SetRadioButton(rbTroubleFixedTimeWatch, ConfigurationData.KEY_TROUBLE_WATCH_TYPE, ConfigurationData.WATCH_TYPE_FIXED_TIME.ToString());
+                SetRadioButton(rbTroubleCycleWatch, ConfigurationData.KEY_TROUBLE_WATCH_TYPE, ConfigurationData.WATCH_TYPE_CYCLE.ToString());
+                SetRadioButton(rbTroubleUnAutomaticWatch, ConfigurationData.KEY_TROUBLE_WATCH_TYPE, ConfigurationData.WATCH_TYPE_NONE.ToString());
+                SetRadioButton(rbPopupShow, ConfigurationData.KEY_FU_POPUP_SHOW, ConfigurationData.VALUE_ON);
+                SetRadioButton(rbPopupUnShow, ConfigurationData.KEY_FU_POPUP_SHOW, ConfigurationData.VALUE_OFF);
+                SetRadioButton(rbMailSend, SSConst.KEY_FU_MAIL_SEND, ConfigurationData.VALUE_ON);
+                SetRadioButton(rbMailNoSend, SSConst.KEY_FU_MAIL_SEND, ConfigurationData.VALUE_OFF);
+                SetRadioButton(rbSmtpCryptNot, ConfigurationData.KEY_FU_SMTP_CRYPT_METHOD, SSConst.VALUE_SMTP_CRYPT_NOT);
+                SetRadioButton(rbSmtpCryptTls, ConfigurationData.KEY_FU_SMTP_CRYPT_METHOD, SSConst.VALUE_SMTP_CRYPT_TLS);
+                SetRadioButton(rbSmtpCryptStartTls, ConfigurationData.KEY_FU_SMTP_CRYPT_METHOD, SSConst.VALUE_SMTP_CRYPT_STARTTLS);
+                SetRadioButton(rbSmtpAuthOn, ConfigurationData.KEY_FU_SMTP_AUTHENTICATION, SSConst.VALUE_SMTP_AUTHENTICATION_ON);
+                SetRadioButton(rbSmtpAuthOff, ConfigurationData.KEY_FU_SMTP_AUTHENTICATION, SSConst.VALUE_SMTP_AUTHENTICATION_OFF);
+                SetRadioButton(rbSmtpAuthModeLogin, ConfigurationData.KEY_FU_SMTP_AUTH_MODE, SSConst.VALUE_SMTP_AUTHMODE_LOGIN);
+                SetRadioButton(rbSmtpAuthModeCram, ConfigurationData.KEY_FU_SMTP_AUTH_MODE, SSConst.VALUE_SMTP_AUTHMODE_CRAM);
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Sets one radio button's key and value and hooks its change handler.
+        /// </summary>
+        private void SetRadioButton(BaseRadioButton rb, string strKeyName, string strValue)
+        {
+            rb.KeyName = strKeyName;
+            rb.Value = strValue;
+            rb.CheckedChanged += new EventHandler(rbSetting_CheckedChanged);
+        }
+
+        /// <summary>
+        /// Fills the day, hour, minute and cycle combo boxes of both watches and the send-trigger
+        /// combo boxes, and gives each its setting key.
+        /// </summary>
+        private void IniHourMonth_ComboBox()
+        {
+            try
+            {
+                // 曜日：表示言語の曜日名（値は DayOfWeek、0 = 日曜日）
+                LanguageCommon.LangDetail detail;
+                CultureInfo culture = (LanguageCommon.g_DisplayLanguage != null && LanguageCommon.LanguageDetailDic.TryGetValue(LanguageCommon.g_DisplayLanguage, out detail))
+                    ? new CultureInfo(detail.CodeIso639_1) : CultureInfo.InvariantCulture;
+                Dictionary<string, string> days = new Dictionary<string, string>();
+                for (int i = 0; i < culture.DateTimeFormat.DayNames.Length; i++)
+                {
+                    days.Add(i.ToString(), culture.DateTimeFormat.DayNames[i]);
+                }
+                Dictionary<string, string> hours = new Dictionary<string, string>();
+                for (int i = 0; i < 24; i++)
+                {
+                    hours.Add(i.ToString(), i.ToString("00"));
+                }
+                Dictionary<string, string> minutes = new Dictionary<string, string>();
+                for (int i = 0; i < 60; i++)
+                {
+                    minutes.Add(i.ToString(), i.ToString("00"));
+                }
+                // 周期：値はミリ秒、並びは SSConst.COMBO_INDEX_10_MIN～COMBO_INDEX_60_MIN
+                Dictionary<string, string> cycles = new Dictionary<string, string>();
+                cycles.Add(SSConst.VALUE_10_MIN.ToString(), "10 " + SSConstLanguage.LanguageData.EnviSetLblMinute);
+                cycles.Add(SSConst.VALUE_20_MIN.ToString(), "20 " + SSConstLanguage.LanguageData.EnviSetLblMinute);
+                cycles.Add(SSConst.VALUE_30_MIN.ToString(), "30 " + SSConstLanguage.LanguageData.EnviSetLblMinute);
+                cycles.Add(SSConst.VALUE_60_MIN.ToString(), "60 " + SSConstLanguage.LanguageData.EnviSetLblMinute);
+                // 送信トリガ：並びは SSConst.COMBO_INDEX_VALID（送信する）、COMBO_INDEX_INVALID（送信しない）
+                Dictionary<string, string> triggers = new Dictionary<string, string>();
+                triggers.Add(ConfigurationData.VALUE_ON, SSConstLanguage.LanguageData.DtlCommonRdoYes);
+                triggers.Add(ConfigurationData.VALUE_OFF, SSConstLanguage.LanguageData.DtlCommonRdoNo);
+
+                SetComboBox(cmbLineWatchStartDay, ConfigurationData.KEY_WO_WATCH_DAY, days);
+                SetComboBox(cmbLineWatchStartHour, ConfigurationData.KEY_WO_WATCH_HOUR, hours);
+                SetComboBox(cmbLineWatchStartMinute, ConfigurationData.KEY_WO_WATCH_MINUTE, minutes);
+                SetComboBox(cmbLineCycleWatchMinute, SSConst.KEY_WO_CYCLE_TIMER, cycles);
+                SetComboBox(cmbTroubleWatchStartDay, ConfigurationData.KEY_WO_WATCH_DAY2, days);
+                SetComboBox(cmbTroubleWatchStartHour, ConfigurationData.KEY_WO_WATCH_HOUR2, hours);
+                SetComboBox(cmbTroubleWatchStartMinute, ConfigurationData.KEY_WO_WATCH_MINUTE2, minutes);
+                SetComboBox(cmbTroubleCycleWatchMinute, SSConst.KEY_WO_CYCLE_TIMER2, cycles);
+
+                BaseComboBox[] lineNormal = { cmbLineNormal1, cmbLineNormal2, cmbLineNormal3 };
+                BaseComboBox[] lineAbnormal = { cmbLineAbnormal1, cmbLineAbnormal2, cmbLineAbnormal3 };
+                BaseComboBox[] troubleNormal = { cmbTroubleNormal1, cmbTroubleNormal2, cmbTroubleNormal3 };
+                BaseComboBox[] troubleAbnormal = { cmbTroubleAbnormal1, cmbTroubleAbnormal2, cmbTroubleAbnormal3 };
+                for (int i = 0; i < 3; i++)
+                {
+                    SetComboBox(lineNormal[i], ConfigurationData.KEY_FU_LINE_NORMAL[i], triggers);
+                    SetComboBox(lineAbnormal[i], ConfigurationData.KEY_FU_LINE_ABNORMAL[i], triggers);
+                    SetComboBox(troubleNormal[i], ConfigurationData.KEY_FU_TROUBLE_NORMAL[i], triggers);
+                    SetComboBox(troubleAbnormal[i], ConfigurationData.KEY_FU_TROUBLE_ABNORMAL[i], triggers);
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Gives one combo box its key and its choices.
+        /// </summary>
+        private void SetComboBox(BaseComboBox cmb, string strKeyName, Dictionary<string, string> items)
+        {
+            cmb.KeyName = strKeyName;
+            cmb.SetItems(items);
+        }
+
+        /// <summary>
+        /// Puts the stored settings (MainDataList.ConfigData, by each control's KeyName) into the
+        /// controls. A combo box whose stored value is not one of its choices shows its first one.
+        /// </summary>
+        private void InitializeDisplay()
+        {
+            try
+            {
+                foreach (Control control in GetKeyControls(this))
+                {
+                    BaseTextBox txt = control as BaseTextBox;
+                    BaseRadioButton rb = control as BaseRadioButton;
+                    BaseComboBox cmb = control as BaseComboBox;
+                    if (txt != null)
+                    {
+                        txt.Text = MainDataList.ConfigData.GetValue(txt.KeyName);
+                    }
+                    else if (rb != null)
+                    {
+                        rb.Checked = (rb.Value == MainDataList.ConfigData.GetValue(rb.KeyName));
+                    }
+                    else if (cmb != null)
+                    {
+                        cmb.SelectedValue = MainDataList.ConfigData.GetValue(cmb.KeyName);
+                        if (cmb.SelectedIndex < 0 && cmb.Items.Count > 0)
+                        {
+                            cmb.SelectedIndex = 0;
+                        }
+                    }
+                }
+                SetControlEnabled();
+
+                // 表示した値は未編集
+                SSCommon.g_EditFlag = false;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The controls of this screen (at any depth) that carry a setting key.
+        /// </summary>
+        private static List<Control> GetKeyControls(Control parent)
+        {
+            List<Control> controls = new List<Control>();
+            foreach (Control control in parent.Controls)
+            {
+                if ((control is BaseTextBox && !string.IsNullOrEmpty(((BaseTextBox)control).KeyName)) ||
+                    (control is BaseRadioButton && !string.IsNullOrEmpty(((BaseRadioButton)control).KeyName)) ||
+                    (control is BaseComboBox && !string.IsNullOrEmpty(((BaseComboBox)control).KeyName)))
+                {
+                    controls.Add(control);
+                }
+                controls.AddRange(GetKeyControls(control));
+            }
+            return controls;
+        }
+
+        /// <summary>
+        /// Radio button changed: a checked SMTP choice is kept in m_strSMTPCryptMethod,
+        /// m_strSMTPAuthentication or m_strSMTPAuthMode, and the dependent controls follow.
+        /// </summary>
+        private void rbSetting_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                BaseRadioButton rb = (BaseRadioButton)sender;
+                if (rb.Checked)
+                {
+                    switch (rb.KeyName)
+                    {
+                        case ConfigurationData.KEY_FU_SMTP_CRYPT_METHOD:
+                            m_strSMTPCryptMethod = rb.Value;
+                            break;
+                        case ConfigurationData.KEY_FU_SMTP_AUTHENTICATION:
+                            m_strSMTPAuthentication = rb.Value;
+                            break;
+                        case ConfigurationData.KEY_FU_SMTP_AUTH_MODE:
+                            m_strSMTPAuthMode = rb.Value;
+                            break;
+                    }
+                }
+                SetControlEnabled();
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
+
+        /// <summary>
+        /// Time and day choices only for a watch at a set time, the cycle only for a cycle watch,
+        /// the authentication mode, ID and password only with SMTP authentication on.
+        /// </summary>
+        private void SetControlEnabled()
+        {
+            cmbLineWatchStartDay.Enabled = rbLineFixedTimeWatch.Checked;
+            cmbLineWatchStartHour.Enabled = rbLineFixedTimeWatch.Checked;
+            cmbLineWatchStartMinute.Enabled = rbLineFixedTimeWatch.Checked;
+            cmbLineCycleWatchMinute.Enabled = rbLineCycleWatch.Checked;
+            cmbTroubleWatchStartDay.Enabled = rbTroubleFixedTimeWatch.Checked;
+            cmbTroubleWatchStartHour.Enabled = rbTroubleFixedTimeWatch.Checked;
+            cmbTroubleWatchStartMinute.Enabled = rbTroubleFixedTimeWatch.Checked;
+            cmbTroubleCycleWatchMinute.Enabled = rbTroubleCycleWatch.Checked;
+            groupBox3.Enabled = rbSmtpAuthOn.Checked;
+            txtSMTPAuthID.Enabled = rbSmtpAuthOn.Checked;
+            txtSMTPAuthPassword.Enabled = rbSmtpAuthOn.Checked;
+        }
+
+        /// <summary>
+        /// Closing (the screen is switched or the program ends): an edit not registered is
+        /// dropped, so the edit flag does not carry over to the next screen.
+        /// </summary>
+        private void Engineering_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                SSCommon.WriteLog("Debug::Engineering::" + MethodBase.GetCurrentMethod().Name + "::CloseReason=[" + e.CloseReason + "]");
+                SSCommon.g_EditFlag = false;
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
+
+        /// <summary>
+        /// Send test mail: checks the entries, asks, then sends one test mail from the
+        /// administrator address to each destination address entered, with the screen's server,
+        /// encryption and authentication settings (not the stored ones).
+        /// </summary>
+        private void btnMailSend_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SSCommon.WriteLog("Response::Engineering::" + MethodBase.GetCurrentMethod().Name + "::START");
+
+                string IsInput = this.IsInputCheck();
+                if (!string.IsNullOrEmpty(IsInput))
+                {
+                    SSCommon.MessageWarning(IsInput);
+                    return;
+                }
+                if (!this.IsMailIndispensable())
+                {
+                    SSCommon.MessageError(MessageCommon.MsgErrEngineeringMailIndispensable);
+                    return;
+                }
+                if (MessageBox.Show(MessageCommon.MsgWarEnginnerMailSendTest, SSConstLanguage.LanguageData.CmnMessageCaption,
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                {
+                    return;
+                }
+
+                Cursor = Cursors.WaitCursor;
+                foreach (BaseTextBox txtDst in new BaseTextBox[] { txtSMTPDstEmailAddr1, txtSMTPDstEmailAddr2, txtSMTPDstEmailAddr3 })
+                {
+                    if (string.IsNullOrEmpty(txtDst.Text))
+                    {
+                        continue;
+                    }
+                    MailSendData sMailSendData = new MailSendData();
+                    sMailSendData.strFromEmailAddress = txtSMTPManagerEmailAddr.Text;
+                    sMailSendData.strToEmailAddress = txtDst.Text;
+                    // 件名は監視結果メールの既定の件名と同じ形（SMTPCommon.ResultMailSendThread）
+                    sMailSendData.strEmailTitle = SSConstLanguage.LanguageData.MailHyphen + " " + MainDataList.SystemData.SystemName + " " + SSConstLanguage.LanguageData.MailSendTest;
+                    sMailSendData.strEmailMessage = SSConstLanguage.LanguageData.MailTestOccurred;
+                    sMailSendData.strServerName = txtSMTPServerName.Text;
+                    sMailSendData.strServerPortNo = txtSMTPServerPortNo.Text;
+                    sMailSendData.strCryptMethod = m_strSMTPCryptMethod;
+                    sMailSendData.strAuthentication = m_strSMTPAuthentication;
+                    sMailSendData.strAuthMode = m_strSMTPAuthMode;
+                    sMailSendData.strAuthID = txtSMTPAuthID.Text;
+                    sMailSendData.strAuthPassword = txtSMTPAuthPassword.Text;
+                    if (!SMTPCommon.SendMail(sMailSendData))
+                    {
+                        SSCommon.MessageError(MessageCommon.MsgErrMailSend);
+                        return;
+                    }
+                }
+                Cursor = Cursors.Default;
+                MessageBox.Show(MessageCommon.MsgCompEnginnerMailSendTest, SSConstLanguage.LanguageData.CmnMessageCaption,
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (ApplicationException ex)
+            {
+                // 認証の失敗（SMTPCommon が MsgErrEngineeringMailAuth で投げる）
+                SSCommon.WriteLog("Exception::Engineering::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+                SSCommon.MessageError(ex.Message);
+            }
+            catch (Exception ex) when (ex is SocketException || ex is IOException || ex is AuthenticationException)
+            {
+                // 接続できない、切断された、TLS を確立できない
+                SSCommon.WriteLog("Exception::Engineering::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+                SSCommon.MessageError(MessageCommon.MsgErrEngineeringMailServer);
+            }
+            catch (Exception ex)
+            {
+                SSCommon.WriteLog("Exception::Engineering::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+                SSCommon.MessageError(MessageCommon.MsgErrMailSend);
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+                SSCommon.WriteLog("Response::Engineering::" + MethodBase.GetCurrentMethod().Name + "::END");
+            }
+        }
+
+        /// <summary>
+        /// Return: back to the monitoring screen (nothing is saved).
+        /// </summary>
+        private void btnMainReturn_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SSCommon.WriteLog("Response::Engineering::" + MethodBase.GetCurrentMethod().Name);
+                ReturnDisplay();
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+        }
+
+        /// <summary>
+        /// Register: when something was edited, checks the entries, saves them
+        /// (ConfigurationData.XML) and hands the line and trouble watches their new settings;
+        /// then (or when nothing was edited) goes back to the monitoring screen.
+        /// </summary>
+        private void btnRegisterSetting_Click(object sender, EventArgs e)
+        {
+            bool bReturn = false;
+
+            try
+            {
+                SSCommon.WriteLog("Response::Engineering::" + MethodBase.GetCurrentMethod().Name + "::START");
+
+                if (SSCommon.g_EditFlag == true)
+                {
+                    string IsInput = this.IsInputCheck();
+                    if (!string.IsNullOrEmpty(IsInput))
+                    {
+                        SSCommon.MessageWarning(IsInput);
+                    }
+                    else if (rbMailSend.Checked && !this.IsMailIndispensable())
+                    {
+                        SSCommon.MessageError(MessageCommon.MsgErrEngineeringMailIndispensable);
+                    }
+                    else if (this.SaveEngineeringSetting())
+                    {
+                        SSCommon.g_EditFlag = false;
+                        bReturn = true;
+                    }
+                }
+                else
+                {
+                    bReturn = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.MessageError(this.GetType().Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+            finally
+            {
+                SSCommon.WriteLog("Response::Engineering::" + MethodBase.GetCurrentMethod().Name + "::END");
+                if (bReturn)
+                {
+                    ReturnDisplay();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Back to the monitoring screen, once the current click has finished (the switch closes
+        /// this screen).
+        /// </summary>
+        private void ReturnDisplay()
+        {
+            global::SupervisionTool.Displays.Parent parent = this.MdiParent as global::SupervisionTool.Displays.Parent;
+            if (parent != null)
+            {
+                parent.BeginInvoke((MethodInvoker)(() => parent.CheckChildDisplay(SSConst.MAIN_RETURN)));
+            }
+        }
+
+        /// <summary>
+        /// Checks each entry against its InputItemStyle definition (ErrChkCommon.IsInputItem),
+        /// in screen order; the boxes that are switched off are not checked.
+        /// </summary>
+        /// <returns>The first warning, or an empty string when every entry is valid.</returns>
+        private string IsInputCheck()
+        {
+            ErrChkCommon errChk = new ErrChkCommon();
+            BaseTextBox[] boxes = { txtSMTPServerName, txtSMTPServerPortNo, txtSMTPAuthID, txtSMTPAuthPassword,
+                txtSMTPDstEmailAddr1, txtSMTPDstEmailAddr2, txtSMTPDstEmailAddr3, txtSMTPManagerEmailAddr,
+                txtSMTPLineTitleNormal, txtSMTPLineTitleAbnormal, txtSMTPTroubleTitleNormal, txtSMTPTroubleTitleAbnormal };
+            Label[] labels = { lblMailServerName, lblMailServerPortNo, lblMailAuthenId, lblMailAuthenPassword,
+                lblMailSubmitAdd1, lblMailSubmitAdd2, lblMailSubmitAdd3, lblMailSubmitAddAdmin,
+                lblMailTitleLineNormal, lblMailTitleLineAbnormal, lblMailTitleTroubleNormal, lblMailTitleTroubleAbnormal };
+
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                if (!boxes[i].Enabled)
+                {
+                    continue;
+                }
+                boxes[i].Text = boxes[i].Text.Trim();
+                if (!errChk.IsInputItem(boxes[i].KeyName, boxes[i].Text))
+                {
+                    boxes[i].Focus();
+                    return string.IsNullOrEmpty(boxes[i].Text) ? MessageCommon.MsgWarEnginnerNoInput
+                        : MessageCommon.MsgWarEnginnerInputData.Replace("[ReplaceString]", labels[i].Text);
+                }
+            }
+
+            // SMTP認証ありならIDとパスワードが要る
+            if (rbSmtpAuthOn.Checked && (string.IsNullOrEmpty(txtSMTPAuthID.Text) || string.IsNullOrEmpty(txtSMTPAuthPassword.Text)))
+            {
+                (string.IsNullOrEmpty(txtSMTPAuthID.Text) ? txtSMTPAuthID : txtSMTPAuthPassword).Focus();
+                return MessageCommon.MsgWarEnginnerNoInput;
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Whether what mail needs is entered: server name, port number, administrator address and
+        /// at least one destination address.
+        /// </summary>
+        private bool IsMailIndispensable()
+        {
+            return !string.IsNullOrEmpty(txtSMTPServerName.Text) && !string.IsNullOrEmpty(txtSMTPServerPortNo.Text) &&
+                !string.IsNullOrEmpty(txtSMTPManagerEmailAddr.Text) &&
+                (!string.IsNullOrEmpty(txtSMTPDstEmailAddr1.Text) || !string.IsNullOrEmpty(txtSMTPDstEmailAddr2.Text) ||
+                 !string.IsNullOrEmpty(txtSMTPDstEmailAddr3.Text));
+        }
+
+        /// <summary>
+        /// Stores the screen's values under their keys in MainDataList.ConfigData, writes
+        /// ConfigurationData.XML and gives the line and trouble watches OverwatchThreadData built
+        /// from it.
+        /// </summary>
+        /// <returns><c>true</c> if the file was written.</returns>
+        private bool SaveEngineeringSetting()
+        {
+            ConfigurationData config = MainDataList.ConfigData;
+            foreach (Control control in GetKeyControls(this))
+            {
+                BaseTextBox txt = control as BaseTextBox;
+                BaseRadioButton rb = control as BaseRadioButton;
+                BaseComboBox cmb = control as BaseComboBox;
+                if (txt != null)
+                {
+                    config.SetValue(txt.KeyName, txt.Text);
+                }
+                else if (rb != null && rb.Checked)
+                {
+                    config.SetValue(rb.KeyName, rb.Value);
+                }
+                else if (cmb != null && cmb.SelectedValue != null)
+                {
+                    config.SetValue(cmb.KeyName, SSCommon.TryParseString(cmb.SelectedValue));
+                }
+            }
+
+            if (SSCommon.WriteConfigurationDataFile() != DialogResult.OK)
+            {
+                return false;
+            }
+
+            global::SupervisionTool.Displays.Parent parent = this.MdiParent as global::SupervisionTool.Displays.Parent;
+            if (parent != null)
+            {
+                parent.SetOverwatchThreadData(config.CreateOverwatchThreadData(true), config.CreateOverwatchThreadData(false));
+            }
+            return true;
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
 using SupervisionTool.Controls;
-using SupervisionTool.DataControl;
 using LibIx;
 using System.Security;
 using System.Security.Cryptography;

@@ -672,6 +672,11 @@ namespace SupervisionTool.Displays
                         terminalData.OptionIn6Trouble = string.Empty;
                     }
 
+                    // 0x0118 の応答がログファイルを示す時は、そのログを端末から取得する
+                    if (bResultOK)
+                    {
+                        DownloadTroubleLog(terminalData, strTroubleResult);
+                    }
                 }// end of terminalData.Success = true
                 else
                 {
@@ -926,10 +931,6 @@ namespace SupervisionTool.Displays
                         m_ThreadLineAutomatic = new Thread(new ThreadStart(LineAutomaticTread));
                         m_ThreadLineAutomatic.IsBackground = true;
                         m_ThreadLineAutomatic.Start();
-
-                        // Only the field is cleared. The thread keeps running, and because
-                        // IsBackground is true it will not keep the process alive.
-                        m_ThreadLineAutomatic = null;
                     }
                     // 機器障害常時監視判定
                     if (MainDataList.ConfigData.TroubleWatchType == 1 ||
@@ -940,8 +941,6 @@ namespace SupervisionTool.Displays
                         m_ThreadTroubleAutomatic = new Thread(new ThreadStart(TroubleAutomaticThread));
                         m_ThreadTroubleAutomatic.IsBackground = true;
                         m_ThreadTroubleAutomatic.Start();
-
-                        m_ThreadTroubleAutomatic = null;
                     }
                 }
             }

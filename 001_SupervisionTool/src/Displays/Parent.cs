@@ -154,6 +154,7 @@ namespace SupervisionTool.Displays
 				InitializeSystem();
 				InitializeComponent();
 				InitializeForm();
+				InitializeOverwatch();
 				Size border3DSize = SystemInformation.Border3DSize;
 				Size frameBorderSize = SystemInformation.FrameBorderSize;
 				// The width difference counts the frame plus 3D border twice, once for each side;
@@ -646,7 +647,7 @@ namespace SupervisionTool.Displays
 		{
 			try
 			{
-				if (SSCommon.LoginStatus.Login == SSCommon.g_LoginCondition)
+				if (SSCommon.LoginStatus.Login == SSCommon.g_LoginCondition || SSCommon.LoginStatus.AddressBookExist == SSCommon.g_LoginCondition)
 				{
 					base.Visible = true;
 					if (base.WindowState == FormWindowState.Minimized)

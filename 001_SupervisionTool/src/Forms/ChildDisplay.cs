@@ -30,7 +30,7 @@ namespace SupervisionTool.Forms
                 VScroll = true; //垂直スクロールを有効にする
                 HScroll = true; //水平スクロールを有効にする
                 BackColor = Color.LightYellow;//背景色を変更する
-                WindowState = FormWindowState.Maximized;
+                // Not maximized: Parent docks the screen with Fill, and a maximized MDI child is repainted without end under Mono.
             }
             catch (Exception)
             {

@@ -638,7 +638,7 @@ namespace SupervisionTool.Transmissions
             return iReturn;
         }
         /// <summary>
-        /// Reads a big-endian Int16. Values above 0x7FFF come out negative.
+        /// Reads a big-endian UInt16 (the bit sets of the reply use all 16 bits).
         /// </summary>
         public static string StrShortChangeByte(int iStep, byte[] byteChangeDate)
         {
@@ -648,11 +648,11 @@ namespace SupervisionTool.Transmissions
             Array.Copy(byteChangeDate, iStep, tmp, 0, 2);
             if (BitConverter.IsLittleEndian)
             {
-                iReturn = BitConverter.ToInt16(tmp.Reverse().ToArray(), 0).ToString();
+                iReturn = BitConverter.ToUInt16(tmp.Reverse().ToArray(), 0).ToString();
             }
             else
             {
-                iReturn = BitConverter.ToInt16(tmp, 0).ToString();
+                iReturn = BitConverter.ToUInt16(tmp, 0).ToString();
             }
             return iReturn;
         }

@@ -516,6 +516,8 @@ namespace SupervisionTool.Transmissions
                 }
                 strMailData = strMailData.Replace(Environment.NewLine + "." + Environment.NewLine, Environment.NewLine + ".." + Environment.NewLine);
                 strMailData = strMailData + Environment.NewLine + ".";
+                // SMTP lines end with CRLF whatever the platform's NewLine is.
+                strMailData = strMailData.Replace("\r\n", "\n").Replace("\n", "\r\n");
 
                 retMode = SmtpMailData(ioStream, sslMode, strMailData);
                 if (!retMode)
@@ -852,7 +854,7 @@ namespace SupervisionTool.Transmissions
 
                 if (!string.IsNullOrEmpty(strReq))
                 {
-                    strReq += Environment.NewLine;
+                    strReq += "\r\n";
                     byte[] Buffer = Encoding.GetEncoding("utf-8").GetBytes(strReq);
                     ioStream.Write(Buffer, 0, Buffer.Length);
                     ioStream.Flush();
@@ -866,7 +868,16 @@ namespace SupervisionTool.Transmissions
                 {
                     case TransConst.SSLMODE.NO:
                     case TransConst.SSLMODE.YES:
-                        iRes = ioStream.Read(Buffer2, 0, Buffer2.Length);
+                        // A reply may arrive in several reads: read until its last line ("NNN text") is complete.
+                        int iLen = 0;
+                        do
+                        {
+                            if (iLen == Buffer2.Length)
+                                Array.Resize(ref Buffer2, Buffer2.Length * 2);
+                            iRes = ioStream.Read(Buffer2, iLen, Buffer2.Length - iLen);
+                            iLen += iRes;
+                        } while (iRes > 0 && !_IsReplyComplete(Encoding.UTF8.GetString(Buffer2, 0, iLen)));
+                        iRes = iLen;
 
                         if (iRes > 0)
                         {
@@ -892,6 +903,16 @@ namespace SupervisionTool.Transmissions
             }
 
             return strRet;
+        }
+
+        /// <summary>
+        /// 応答の最終行（"NNN text"、継続行は "NNN-text"）まで受信したか
+        /// </summary>
+        private static bool _IsReplyComplete(string strReply)
+        {
+            string[] lines = strReply.TrimEnd('\r', '\n').Split('\n');
+            string last = lines[lines.Length - 1];
+            return strReply.EndsWith("\n") && (last.Length < 4 || last[3] != '-');
         }
 
         /// <summary>
@@ -1131,14 +1152,15 @@ namespace SupervisionTool.Transmissions
         /// </summary>
         public static string CreateCgiHttpWebRequest(string ipAdress, string id, string pass, bool logValueFlag = false)
         {
-            string strCgi = "https://" + ipAdress + "/GetRecordingList.cgi?ID=" + id + "&PW=";
+            // ID and password are percent-encoded: put in as they were, '&', '+', '#' or '%' in them broke the query and the terminal refused the right password.
+            string strCgi = "https://" + ipAdress + "/GetRecordingList.cgi?ID=" + Uri.EscapeDataString(id) + "&PW=";
             if (logValueFlag)
             {
                 return strCgi += "***";
             }
             else
             {
-                return strCgi += pass;
+                return strCgi += Uri.EscapeDataString(pass);
             }
         }
 

@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Xml.Linq;
+using Tests.Support;
+using Xunit;
+
+namespace Tests.SupervisionTool
+{
+    /// <summary>
+    /// The trouble watch of the monitoring screen, run by ParentSteps.exe ("trouble" / "auto") against the
+    /// terminal stand-in (own state file, 127.0.0.80-84, the TCP ports of Config\SupervisionReadOnly.XML),
+    /// the loopback SMTP server of tools/smtp_server.py and, for the log download, the machine's sshd.
+    /// </summary>
+    public class TroubleWatchTest
+    {
+        private static readonly string _BaseDir = AppDomain.CurrentDomain.BaseDirectory;
+
+        /// <summary>The SFTP account of the log download (made by the setup: useradd, chpasswd).</summary>
+        private const string FTP_USER = "termlog";
+        private const string FTP_PASSWORD = "termlogpass";
+
+        private static string _State(params string[] terminals)
+        {
+            return "{\"ports\": {\"ss\": 20001, \"sv\": 20002}, \"trouble_id\": \"trouble\", \"trouble_password\": \"troublepass\", \"terminals\": ["
+                + string.Join(",", terminals) + "]}";
+        }
+
+        /// <summary>A plain address book: node, name, location, device type (DeviceTypeList), IPv4; building 1, room 10x.</summary>
+        private static string _Book(params string[] terminals)
+        {
+            return "SupervisionToolSettingData\n" + string.Join("", terminals.Select((x, i) =>
+            {
+                string[] f = x.Split(',');
+                return $"{f[0]}&&&{f[1]}&&&{f[2]}&&&{f[3]}&&&1&&&{f[4]}&&&&&&admin&&&admin&&&1&&&10{i + 1}\n";
+            }));
+        }
+
+        private static string _Caption(string keyName)
+        {
+            return XDocument.Load(Path.Combine(_BaseDir, "Config", "ConfigMemberCaption_ENG.XML")).Descendants()
+                .First(x => (string)x.Attribute("KEYNAME") == keyName).Attribute("TEXT").Value;
+        }
+
+        /// <summary>Runs ParentSteps.exe STEP BOOK SMTP_PORT in an empty working folder; its KEY=VALUE lines.</summary>
+        private static Dictionary<string, string> _RunWatchSteps(string step, string book, int smtpPort)
+        {
+            string workDir = Path.Combine(Path.GetTempPath(), "watch_" + Path.GetRandomFileName());
+            Directory.CreateDirectory(workDir);
+            File.WriteAllText(Path.Combine(workDir, "book.txt"), book);
+            var info = new ProcessStartInfo("mono", $"\"{Path.Combine(_BaseDir, "ParentSteps.exe")}\" {step} book.txt {smtpPort}")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                StandardOutputEncoding = Encoding.UTF8,
+                WorkingDirectory = workDir,
+            };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables["LANG"] = "C";
+            info.EnvironmentVariables.Remove("LC_ALL");
+            try
+            {
+                using (Process process = Process.Start(info))
+                {
+                    string output = process.StandardOutput.ReadToEnd();
+                    Assert.True(process.WaitForExit(120000));
+                    Assert.True(process.ExitCode == 0, "ParentSteps exit code " + process.ExitCode + ": " + output);
+                    return output.Split('\n').Select(x => x.TrimEnd('\r')).Where(x => x.Contains("="))
+                        .ToDictionary(x => x.Substring(0, x.IndexOf('=')), x => x.Substring(x.IndexOf('=') + 1));
+                }
+            }
+            finally
+            {
+                Directory.Delete(workDir, true);
+            }
+        }
+
+        /// <summary>A record line without its time.</summary>
+        private static string _Record(Dictionary<string, string> values, int n)
+        {
+            string line = values["RECORD" + n];
+            return line.Substring(line.IndexOf("&&&") + 3);
+        }
+
+        private static readonly string _NoParts = string.Concat(Enumerable.Repeat("|", 14));
+
+        [Fact]
+        public void ManualWatch_NormalAndAbnormalTerminal_GiveRowsRecordsPopupAndOneMail()
+        {
+            string state = _State(
+                "{\"address\": \"127.0.0.80\", \"admin_id\": \"admin\", \"admin_password\": \"admin\", \"term_info\": 16383, \"breakdown_status\": 0, \"log_file\": \"\"}",
+                "{\"address\": \"127.0.0.81\", \"admin_id\": \"admin\", \"admin_password\": \"admin\", \"warnings\": [\"192.168.0.21\"]}");
+            using (new TerminalStandIn(state, "127.0.0.81", 20001))
+            using (SmtpServer smtp = new SmtpServer())
+            {
+                Dictionary<string, string> values = _RunWatchSteps("trouble",
+                    _Book("0001,Lobby station,Lobby,2,127.0.0.80", "0002,Entrance door,Entrance,4,127.0.0.81"), smtp.Port);
+
+                Assert.Equal("1|101|0001|Lobby station|Lobby|2|127.0.0.80|" + _Caption("ST_OVER_WATCH_OK") + _NoParts, values["ROW1"]);
+                Assert.Equal("1|102|0002|Entrance door|Entrance|4|127.0.0.81|" + _Caption("ST_OVER_WATCH_ABNORMAL") + "|×" + string.Concat(Enumerable.Repeat("|-", 13)), values["ROW2"]);
+                Assert.Equal("A&&&0001&&&Lobby station&&&Lobby&&&2&&&127.0.0.80&&&1&&&16383&&&0&&&&&&1&&&101", _Record(values, 1));
+                Assert.Equal("A&&&0002&&&Entrance door&&&Entrance&&&4&&&127.0.0.81&&&2&&&2&&&2&&&a&&&1&&&102", _Record(values, 2));
+                Assert.False(values.ContainsKey("RECORD3"));
+                Assert.Equal(_Caption("MSG_ERR_OVER_DETECT_TROUBLE") + "\\nEntrance door\\n\\n" + _Caption("MSG_OVER_WATCH_TROUBLE_MANUAL_FINISH") + "\\n" + _Caption("MSG_WATCH_TROUBLEOVERWATCH"),
+                    values["POPUP1"]);
+                Assert.Equal("True", values["MAIL_SENT"]);
+                string mail = File.ReadAllText(Directory.GetFiles(smtp.MailDir, "*.eml").Single());
+                Assert.Contains("X-RcptTo: <ops1@example.com>", mail);
+                Assert.Contains(": 0002\r\n", mail);
+                Assert.DoesNotContain(": 0001\r\n", mail);
+            }
+        }
+
+        [Fact]
+        public void ManualWatch_TerminalThatDoesNotAnswer_IsACommunicationFailure()
+        {
+            string state = _State(
+                "{\"address\": \"127.0.0.82\", \"admin_id\": \"admin\", \"admin_password\": \"admin\", \"warnings\": []}",
+                "{\"address\": \"127.0.0.83\", \"stopped\": true}");
+            using (new TerminalStandIn(state, "127.0.0.82", 20001))
+            using (SmtpServer smtp = new SmtpServer())
+            {
+                Dictionary<string, string> values = _RunWatchSteps("trouble", _Book("0003,Garage door,Garage,3,127.0.0.83"), smtp.Port);
+
+                Assert.Equal("1|101|0003|Garage door|Garage|3|127.0.0.83|" + _Caption("ST_OVER_WATCH_COMMUNICATION_FAILURE") + _NoParts, values["ROW1"]);
+                Assert.Equal("A&&&0003&&&Garage door&&&Garage&&&3&&&127.0.0.83&&&2&&&&&&&&&c&&&1&&&101", _Record(values, 1));
+                string mail = File.ReadAllText(Directory.GetFiles(smtp.MailDir, "*.eml").Single());
+                Assert.Contains("(" + _Caption("ST_OVER_WATCH_COMMUNICATION_FAILURE") + ")", mail);
+            }
+        }
+
+        [Fact]
+        public void ManualWatch_ReplyNamingALogFile_DownloadsTheLogOverSftp()
+        {
+            using (TcpClient ssh = new TcpClient())
+            {
+                Assert.True(ssh.ConnectAsync(IPAddress.Parse("127.0.0.84"), 22).Wait(3000) && ssh.Connected,
+                    "sshd does not answer on 127.0.0.84:22: start it (mkdir -p /run/sshd && /usr/sbin/sshd) and make the user " + FTP_USER + " (README).");
+            }
+            // FTPCommon's path for a device type other than IX-MV7
+            string logName = "device_check_" + Path.GetRandomFileName().Replace(".", "") + ".log";
+            string remote = "/home/root/valbeto/" + logName + ".gz";
+            Directory.CreateDirectory("/home/root/valbeto");
+            using (FileStream file = File.Create(remote))
+            using (GZipStream gzip = new GZipStream(file, CompressionMode.Compress))
+            {
+                byte[] text = Encoding.UTF8.GetBytes("log of " + logName + "\n");
+                gzip.Write(text, 0, text.Length);
+            }
+            string state = _State("{\"address\": \"127.0.0.84\", \"term_info\": 3, \"breakdown_status\": 0, \"log_file\": \"" + logName + ".gz\", "
+                + "\"ftp_user\": \"" + FTP_USER + "\", \"ftp_password\": \"" + FTP_PASSWORD + "\"}");
+            try
+            {
+                using (new TerminalStandIn(state, "127.0.0.84", 20002))
+                using (SmtpServer smtp = new SmtpServer())
+                {
+                    Dictionary<string, string> values = _RunWatchSteps("trouble", _Book("0004,Lobby station,Lobby,2,127.0.0.84"), smtp.Port);
+
+                    Assert.Equal("A&&&0004&&&Lobby station&&&Lobby&&&2&&&127.0.0.84&&&1&&&3&&&0&&&&&&1&&&101", _Record(values, 1));
+                    Assert.True(values.ContainsKey("LOG_OF_USER 0004/" + logName),
+                        "the log was not downloaded into Log_OfUser\\0004 (does the account " + FTP_USER + " / " + FTP_PASSWORD + " exist?)");
+                    Assert.Equal("log of " + logName + "\\n", values["LOG_OF_USER 0004/" + logName]);
+                }
+            }
+            finally
+            {
+                File.Delete(remote);
+            }
+        }
+
+        [Fact]
+        public void AutomaticWatch_RunsOnItsCycleAndStopsWithTheFinishButton()
+        {
+            string state = _State("{\"address\": \"127.0.0.85\", \"admin_id\": \"admin\", \"admin_password\": \"admin\", \"warnings\": [\"192.168.0.21\"]}");
+            using (new TerminalStandIn(state, "127.0.0.85", 20001))
+            using (SmtpServer smtp = new SmtpServer())
+            {
+                Dictionary<string, string> values = _RunWatchSteps("auto", _Book("0005,Entrance door,Entrance,4,127.0.0.85"), smtp.Port);
+
+                Assert.Equal(new[] { "True", "True", "True" },
+                    new[] { values["AUTO_THREAD_ALIVE"], values["FIRST_AUTO_THREAD_ENDED"], values["AUTO_THREAD_STARTED_AGAIN"] });
+                Assert.Equal("B&&&0005&&&Entrance door&&&Entrance&&&4&&&127.0.0.85&&&2&&&2&&&2&&&a&&&1&&&101", _Record(values, 1));
+                Assert.Equal(_Record(values, 1), _Record(values, 2));
+                Assert.Contains(_Caption("MSG_OVER_WATCH_TROUBLE_AUTOMATIC_FINISH"), values["POPUP1"]);
+                Assert.True(Directory.GetFiles(smtp.MailDir, "*.eml").Length >= 2);
+            }
+        }
+
+        /// <summary>Runs tools/smtp_server.py (plain, no authentication needed) on a free loopback port.</summary>
+        private sealed class SmtpServer : IDisposable
+        {
+            private readonly Process _process;
+
+            public SmtpServer()
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                listener.Stop();
+                MailDir = Path.Combine(Path.GetTempPath(), "smtp_" + Path.GetRandomFileName());
+                string script = Path.Combine(TerminalStandIn.RepoRoot, "tools", "smtp_server.py");
+                _process = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
+                    $"\"{script}\" --port {Port} --mode plain --user smtpuser --password smtppass --maildir \"{MailDir}\"")
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                });
+                _process.ErrorDataReceived += (s, e) => { };
+                _process.BeginErrorReadLine();
+                var ready = _process.StandardOutput.ReadLineAsync();
+                Assert.True(ready.Wait(60000) && ready.Result == "ready", "SMTP server did not start");
+            }
+
+            public int Port { get; }
+
+            public string MailDir { get; }
+
+            public void Dispose()
+            {
+                if (!_process.HasExited)
+                {
+                    _process.Kill();
+                    _process.WaitForExit(5000);
+                }
+                Directory.Delete(MailDir, true);
+            }
+        }
+    }
+}
