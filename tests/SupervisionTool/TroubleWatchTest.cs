@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Xml.Linq;
 using Tests.Support;
 using Xunit;
@@ -15,7 +16,7 @@ namespace Tests.SupervisionTool
 {
     /// <summary>
     /// The trouble watch of the monitoring screen, run by ParentSteps.exe ("trouble" / "auto") against the
-    /// terminal stand-in (own state file, 127.0.0.80-84, the TCP ports of Config\SupervisionReadOnly.XML),
+    /// terminal stand-in (own state file, 127.0.0.80-86, the TCP ports of Config\SupervisionReadOnly.XML),
     /// the loopback SMTP server of tools/smtp_server.py and, for the log download, the machine's sshd.
     /// </summary>
     public class TroubleWatchTest
@@ -123,15 +124,48 @@ namespace Tests.SupervisionTool
             string state = _State(
                 "{\"address\": \"127.0.0.82\", \"admin_id\": \"admin\", \"admin_password\": \"admin\", \"warnings\": []}",
                 "{\"address\": \"127.0.0.83\", \"stopped\": true}");
-            using (new TerminalStandIn(state, "127.0.0.82", 20001))
-            using (SmtpServer smtp = new SmtpServer())
+            // 127.0.0.86: takes the request and closes the connection without a reply
+            TcpListener silent = new TcpListener(IPAddress.Parse("127.0.0.86"), 20001);
+            silent.Start();
+            Thread closer = new Thread(() =>
             {
-                Dictionary<string, string> values = _RunWatchSteps("trouble", _Book("0003,Garage door,Garage,3,127.0.0.83"), smtp.Port);
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient client = silent.AcceptTcpClient())
+                        {
+                            client.GetStream().Read(new byte[94], 0, 94);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // stopped at the end of the test
+                }
+            });
+            closer.IsBackground = true;
+            closer.Start();
+            try
+            {
+                using (new TerminalStandIn(state, "127.0.0.82", 20001))
+                using (SmtpServer smtp = new SmtpServer())
+                {
+                    Dictionary<string, string> values = _RunWatchSteps("trouble",
+                        _Book("0003,Garage door,Garage,3,127.0.0.83", "0004,Back door,Yard,4,127.0.0.86"), smtp.Port);
 
-                Assert.Equal("1|101|0003|Garage door|Garage|3|127.0.0.83|" + _Caption("ST_OVER_WATCH_COMMUNICATION_FAILURE") + _NoParts, values["ROW1"]);
-                Assert.Equal("A&&&0003&&&Garage door&&&Garage&&&3&&&127.0.0.83&&&2&&&&&&&&&c&&&1&&&101", _Record(values, 1));
-                string mail = File.ReadAllText(Directory.GetFiles(smtp.MailDir, "*.eml").Single());
-                Assert.Contains("(" + _Caption("ST_OVER_WATCH_COMMUNICATION_FAILURE") + ")", mail);
+                    string failure = _Caption("ST_OVER_WATCH_COMMUNICATION_FAILURE");
+                    Assert.Equal("1|101|0003|Garage door|Garage|3|127.0.0.83|" + failure + _NoParts, values["ROW1"]);
+                    Assert.Equal("1|102|0004|Back door|Yard|4|127.0.0.86|" + failure + _NoParts, values["ROW2"]);
+                    Assert.Equal("A&&&0003&&&Garage door&&&Garage&&&3&&&127.0.0.83&&&2&&&&&&&&&c&&&1&&&101", _Record(values, 1));
+                    Assert.Equal("A&&&0004&&&Back door&&&Yard&&&4&&&127.0.0.86&&&2&&&&&&&&&c&&&1&&&102", _Record(values, 2));
+                    string mail = File.ReadAllText(Directory.GetFiles(smtp.MailDir, "*.eml").Single());
+                    Assert.Contains("(" + failure + ")", mail);
+                }
+            }
+            finally
+            {
+                silent.Stop();
             }
         }
 
@@ -140,7 +174,7 @@ namespace Tests.SupervisionTool
         {
             using (TcpClient ssh = new TcpClient())
             {
-                Assert.True(ssh.ConnectAsync(IPAddress.Parse("127.0.0.84"), 22).Wait(3000) && ssh.Connected,
+                Assert.True(ssh.BeginConnect(IPAddress.Parse("127.0.0.84"), 22, null, null).AsyncWaitHandle.WaitOne(3000) && ssh.Connected,
                     "sshd does not answer on 127.0.0.84:22: start it (mkdir -p /run/sshd && /usr/sbin/sshd) and make the user " + FTP_USER + " (README).");
             }
             // FTPCommon's path for a device type other than IX-MV7

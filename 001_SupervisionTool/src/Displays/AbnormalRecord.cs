@@ -79,9 +79,11 @@ namespace SupervisionTool.Displays
                 grdRecord.Rows.Count = 1;
                 grdRecord.Cols.Fixed = 0;
                 grdRecord.Cols.Count = captions.Length;
+                int[] widths = { 140, 70, 50, 90, 90, 60, 95, 130, 60, 60, 120 };
                 for (int i = 0; i < captions.Length; i++)
                 {
                     grdRecord[0, i] = captions[i];
+                    grdRecord.Cols[i].Width = widths[i];
                 }
 
                 cmbYear.SelectedIndexChanged += new EventHandler(cmbYearMonth_SelectedIndexChanged);

@@ -716,8 +716,8 @@ namespace SupervisionTool.Displays
                         {
                             SMTPCommon sMailTransmit = new SMTPCommon(g_sTroubleOverwatchThreadData);
 
-                            // ヘッダー文取得
-                            string strMailBody = SSCommon.CreateMailHeaderMsg(false, SSCommon.GetDateTimeString(SupervisionFlg.TroubleWatchStartDateTime), SupervisionFlg.blnTroubleOverWatchResult);
+                            // ヘッダー文取得（異常端末のメールなので結果は異常）
+                            string strMailBody = SSCommon.CreateMailHeaderMsg(false, SSCommon.GetDateTimeString(SupervisionFlg.TroubleWatchStartDateTime), false);
                             // メール本文にターミナルの異常情報を追加する。
                             strMailBody += SSCommon.StreamFileRead(fileFullName);
 

@@ -63,9 +63,11 @@ namespace SupervisionTool.Displays
                 grdRecording.Rows.Count = 1;
                 grdRecording.Cols.Fixed = 0;
                 grdRecording.Cols.Count = captions.Length;
+                int[] widths = { 100, 100, 130, 130, 400 };
                 for (int i = 0; i < captions.Length; i++)
                 {
                     grdRecording[0, i] = captions[i];
+                    grdRecording.Cols[i].Width = widths[i];
                 }
 
                 cmbTerminal.SelectedIndexChanged += cmbTerminal_SelectedIndexChanged;

@@ -166,12 +166,22 @@ namespace SupervisionTool.Transmissions
                 objNetworkStream.Write(bytSend, 0, bytSend.Length);
                 objNetworkStream.Flush();
 
-                // The reply is taken from a single Read into a fixed 20000-byte buffer. Bytes past
-                // the reply stay zero, so the parser sees zeros there.
+                // The reply is read into a fixed 20000-byte buffer until its total length (bytes
+                // 4-7) has arrived; it may come in pieces. A reply without its 8-byte header is not
+                // parsed, and strMessage stays as it was.
                 byte[] bytRecMessage = new byte[20000];
 
-                objNetworkStream.Read(bytRecMessage, 0, bytRecMessage.Length);
-                if (bytRecMessage.Length != 0)
+                int iRead = 0;
+                int iSize;
+                while ((iSize = objNetworkStream.Read(bytRecMessage, iRead, bytRecMessage.Length - iRead)) > 0)
+                {
+                    iRead += iSize;
+                    if (iRead >= 8 && iRead >= SSCommon.TryParseInt32(StrIntChangeByte(4, bytRecMessage)))
+                    {
+                        break;
+                    }
+                }
+                if (iRead >= 8)
                 {
                     strMessage = ConversionReceiveMsg(bytRecMessage, messageType, "TCP", ref arrString);
                     // A zero-length result from the parser counts as failure.
