@@ -27,14 +27,14 @@ namespace Tests.SupervisionTool
         private const string FTP_USER = "termlog";
         private const string FTP_PASSWORD = "termlogpass";
 
-        private static string _State(params string[] terminals)
+        internal static string _State(params string[] terminals)
         {
             return "{\"ports\": {\"ss\": 20001, \"sv\": 20002}, \"trouble_id\": \"trouble\", \"trouble_password\": \"troublepass\", \"terminals\": ["
                 + string.Join(",", terminals) + "]}";
         }
 
         /// <summary>A plain address book: node, name, location, device type (DeviceTypeList), IPv4; building 1, room 10x.</summary>
-        private static string _Book(params string[] terminals)
+        internal static string _Book(params string[] terminals)
         {
             return "SupervisionToolSettingData\n" + string.Join("", terminals.Select((x, i) =>
             {
@@ -43,14 +43,14 @@ namespace Tests.SupervisionTool
             }));
         }
 
-        private static string _Caption(string keyName)
+        internal static string _Caption(string keyName)
         {
             return XDocument.Load(Path.Combine(_BaseDir, "Config", "ConfigMemberCaption_ENG.XML")).Descendants()
                 .First(x => (string)x.Attribute("KEYNAME") == keyName).Attribute("TEXT").Value;
         }
 
         /// <summary>Runs ParentSteps.exe STEP BOOK SMTP_PORT in an empty working folder; its KEY=VALUE lines.</summary>
-        private static Dictionary<string, string> _RunWatchSteps(string step, string book, int smtpPort)
+        internal static Dictionary<string, string> _RunWatchSteps(string step, string book, int smtpPort)
         {
             string workDir = Path.Combine(Path.GetTempPath(), "watch_" + Path.GetRandomFileName());
             Directory.CreateDirectory(workDir);
@@ -83,7 +83,7 @@ namespace Tests.SupervisionTool
         }
 
         /// <summary>A record line without its time.</summary>
-        private static string _Record(Dictionary<string, string> values, int n)
+        internal static string _Record(Dictionary<string, string> values, int n)
         {
             string line = values["RECORD" + n];
             return line.Substring(line.IndexOf("&&&") + 3);
@@ -227,7 +227,7 @@ namespace Tests.SupervisionTool
         }
 
         /// <summary>Runs tools/smtp_server.py (plain, no authentication needed) on a free loopback port.</summary>
-        private sealed class SmtpServer : IDisposable
+        internal sealed class SmtpServer : IDisposable
         {
             private readonly Process _process;
 

@@ -12,8 +12,8 @@ using LanguageData = SupervisionTool.Commons.SSConstLanguage.LanguageData;
 namespace SupervisionTool.Displays
 {
     /// <summary>
-    /// 異常監視画面：アドレス帳の端末と機器障害監視の結果の一覧、監視の操作ボタン
-    /// （ボタンは Parent.CheckChildDisplay に画面コードを渡す。回線監視のボタンの処理は回線監視の課題で入る）
+    /// 異常監視画面：アドレス帳の端末と機器障害監視の結果の一覧、回線故障監視で異常の端末の一覧、監視の操作ボタン
+    /// （ボタンは Parent.CheckChildDisplay に画面コードを渡す）
     /// </summary>
     public class AbnormalOverwatch : Forms.ChildDisplay
     {
@@ -25,6 +25,9 @@ namespace SupervisionTool.Displays
             "TRMONI_CALL1", "TRMONI_CALL2", "TRMONI_CALL3", "TRMONI_REST1", "TRMONI_REST2", "TRMONI_REST3",
             "TRMONI_IN1", "TRMONI_IN2", "TRMONI_IN3", "TRMONI_IN4", "TRMONI_IN5", "TRMONI_IN6",
         };
+
+        /// <summary>回線故障監視の一覧の列（GRID_COLUMNS の端末情報と状態、TRMONI_TOU_NO_CD～TRMONI_STATUS）の数</summary>
+        private const int LINE_GRID_COLUMNS = 8;
 
         /// <summary>端末情報の列に出すアドレス帳の項目（列の並びの先頭から）</summary>
         private static readonly string[] TERMINAL_KEYS =
@@ -47,6 +50,8 @@ namespace SupervisionTool.Displays
         private Label lblMainTitle;
         private Label lblTroubleTerList;
         private BaseGrid grdTerminal;
+        private Label lblLineTerList;
+        private BaseGrid grdLine;
         private IxButton btnManualTroubleWatch;
         private IxButton btnManualTroubleWatchFinish;
         private IxButton btnManualLineWatch;
@@ -72,10 +77,14 @@ namespace SupervisionTool.Displays
                 Text = LanguageData.MainTitleAbnormal;
                 lblMainTitle = new Label { Location = new Point(20, 10), Size = new Size(600, 30), Font = new Font(SSCommon.g_DefaultFont, 14.25f, FontStyle.Bold), Text = LanguageData.MonitorLblDisplayTitle };
                 lblTroubleTerList = new Label { Location = new Point(20, 50), AutoSize = true, Font = new Font(SSCommon.g_DefaultFont, 9f), Text = LanguageData.MonitorLblTroubleTerList };
-                grdTerminal = new BaseGrid { Location = new Point(20, 75), Size = new Size(960, 380), Font = new Font(SSCommon.g_DefaultFont, 9f) };
+                grdTerminal = new BaseGrid { Location = new Point(20, 75), Size = new Size(960, 230), Font = new Font(SSCommon.g_DefaultFont, 9f) };
+                lblLineTerList = new Label { Location = new Point(20, 315), AutoSize = true, Font = new Font(SSCommon.g_DefaultFont, 9f), Text = LanguageData.MonitorLblLineAbnormalTerList };
+                grdLine = new BaseGrid { Location = new Point(20, 340), Size = new Size(960, 120), Font = new Font(SSCommon.g_DefaultFont, 9f) };
                 Controls.Add(lblMainTitle);
                 Controls.Add(lblTroubleTerList);
                 Controls.Add(grdTerminal);
+                Controls.Add(lblLineTerList);
+                Controls.Add(grdLine);
                 btnManualTroubleWatch = AddButton(0, 0, LanguageData.MonitorBtnManualTroubleWatch);
                 btnManualTroubleWatchFinish = AddButton(1, 0, LanguageData.MonitorBtnManualTroubleWatchFinsh);
                 btnManualLineWatch = AddButton(2, 0, LanguageData.MonitorBtnManualLineWatch);
@@ -87,13 +96,20 @@ namespace SupervisionTool.Displays
                 btnSystemClose = AddButton(4, 1, LanguageData.MonitorBtnSystemClose);
                 btnManualTroubleWatch.Click += (sender, e) => RequestParent(SSConst.MANUALTROUBLE_START);
                 btnManualTroubleWatchFinish.Click += (sender, e) => RequestParent(SSConst.ABNORMAL_STOP, SSConst.ABNORMAL_AGAIN);
+                btnManualLineWatch.Click += (sender, e) => RequestParent(SSConst.MANUALLINE_START);
+                btnManualLineWatchFinish.Click += (sender, e) => RequestParent(SSConst.ABNORMAL_STOP, SSConst.ABNORMAL_AGAIN);
                 btnAddressList.Click += (sender, e) => RequestParent(SSConst.ADDRESS);
                 btnEngineering.Click += (sender, e) => RequestParent(SSConst.ENGINEERING);
                 btnAbnormalRecord.Click += (sender, e) => RequestParent(SSConst.ABNORMAL_RECORD);
                 btnBackground.Click += (sender, e) => RequestParent(SSConst.BACKGROUND_START);
                 btnSystemClose.Click += (sender, e) => RequestParent(SSConst.SYSTEM_CLOSE);
-                InitializeGrid();
-                Load += (sender, e) => ShowTroubleResult();
+                InitializeGrid(grdTerminal, GRID_COLUMNS.Length);
+                InitializeGrid(grdLine, LINE_GRID_COLUMNS);
+                Load += (sender, e) =>
+                {
+                    ShowWatchResult(false);
+                    ShowWatchResult(true);
+                };
             }
             catch (Exception ex)
             {
@@ -118,28 +134,28 @@ namespace SupervisionTool.Displays
         }
 
         /// <summary>
-        /// 見出しを付け、アドレス帳の端末を1行ずつ並べる
+        /// 見出し（GRID_COLUMNS の先頭から iColumns 列）を付け、アドレス帳の端末を1行ずつ並べる
         /// </summary>
-        private void InitializeGrid()
+        private static void InitializeGrid(BaseGrid grid, int iColumns)
         {
-            grdTerminal.Cols.Count = GRID_COLUMNS.Length;
-            for (int i = 0; i < GRID_COLUMNS.Length; i++)
+            grid.Cols.Count = iColumns;
+            for (int i = 0; i < iColumns; i++)
             {
-                grdTerminal.Cols[i].Name = GRID_COLUMNS[i];
+                grid.Cols[i].Name = GRID_COLUMNS[i];
             }
             List<string> headerNames = new List<string>();
-            grdTerminal.CreateHeader(ref headerNames);
-            grdTerminal.Rows.Fixed = HEADER_ROWS;
-            grdTerminal.Rows.Count = HEADER_ROWS + MainDataList.TerminalList.Count;
+            grid.CreateHeader(ref headerNames);
+            grid.Rows.Fixed = HEADER_ROWS;
+            grid.Rows.Count = HEADER_ROWS + MainDataList.TerminalList.Count;
             string strIpKey = SSConst.VALUE_IPV6 == MainDataList.SystemData.Transmission ? "NE_IPV6_SRC_ADDR" : "NE_IPV4_SRC_ADDR";
             int iRow = HEADER_ROWS;
             foreach (TerminalDataList terminal in MainDataList.TerminalList.Values)
             {
                 for (int i = 0; i < TERMINAL_KEYS.Length; i++)
                 {
-                    grdTerminal[iRow, i] = GetTerminalValue(terminal, TERMINAL_KEYS[i]);
+                    grid[iRow, i] = GetTerminalValue(terminal, TERMINAL_KEYS[i]);
                 }
-                grdTerminal[iRow, grdTerminal.Cols["TRMONI_IP"].Index] = GetTerminalValue(terminal, strIpKey);
+                grid[iRow, grid.Cols["TRMONI_IP"].Index] = GetTerminalValue(terminal, strIpKey);
                 iRow++;
             }
         }
@@ -163,32 +179,42 @@ namespace SupervisionTool.Displays
         }
 
         /// <summary>
-        /// 機器障害監視の最後の結果（MainDataList.TroubleAbnormalList）を一覧の状態・障害情報の列に表示し、
-        /// 監視中かどうかで手動監視の開始・終了ボタンを切り替える
+        /// 機器障害監視の最後の結果（MainDataList.TroubleAbnormalList）を一覧の状態・障害情報の列に、回線故障監視の最後の結果
+        /// （LineAbnormalList）の異常の端末を回線の一覧に表示し、監視中かどうかで手動監視の開始・終了ボタンを切り替える
         /// </summary>
-        public void ShowTroubleResult()
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        public void ShowWatchResult(bool bLine)
         {
-            bool bWatching = SupervisionFlg.THREAD_STATUS.START == SupervisionFlg.TroubleThreadStatus;
-            btnManualTroubleWatch.Enabled = !bWatching;
-            btnManualTroubleWatchFinish.Enabled = bWatching;
+            bool bWatching = SupervisionFlg.THREAD_STATUS.START == (bLine ? SupervisionFlg.LineThreadStatus : SupervisionFlg.TroubleThreadStatus);
+            (bLine ? btnManualLineWatch : btnManualTroubleWatch).Enabled = !bWatching;
+            (bLine ? btnManualLineWatchFinish : btnManualTroubleWatchFinish).Enabled = bWatching;
+            BaseGrid grid = bLine ? grdLine : grdTerminal;
             Parent parent = MdiParent as Parent;
-            Dictionary<string, AbnormalDataList> results = (parent != null) ? parent.GetTroubleAbnormalList() : new Dictionary<string, AbnormalDataList>();
-            int iStatusCol = grdTerminal.Cols["TRMONI_STATUS"].Index;
+            Dictionary<string, AbnormalDataList> results = (parent != null) ? parent.GetAbnormalList(bLine) : new Dictionary<string, AbnormalDataList>();
+            int iStatusCol = grid.Cols["TRMONI_STATUS"].Index;
             int iRow = HEADER_ROWS;
             foreach (string strTerminalNumber in MainDataList.TerminalList.Keys)
             {
                 AbnormalDataList result;
                 results.TryGetValue(strTerminalNumber, out result);
-                string[] parts = (result == null) ? new string[PART_COLUMNS] : new[]
+                grid[iRow, iStatusCol] = GetStatusText(result, bWatching);
+                if (bLine)
                 {
-                    result.ProgramTrouble, result.SpeakerMicTrouble, result.CallButton1Trouble, result.CallButton2Trouble, result.CallButton3Trouble,
-                    result.RestorationButton1Trouble, result.RestorationButton2Trouble, result.RestorationButton3Trouble,
-                    result.OptionIn1Trouble, result.OptionIn2Trouble, result.OptionIn3Trouble, result.OptionIn4Trouble, result.OptionIn5Trouble, result.OptionIn6Trouble,
-                };
-                grdTerminal[iRow, iStatusCol] = GetStatusText(result, bWatching);
-                for (int i = 0; i < parts.Length; i++)
+                    // 回線の一覧は回線異常の端末だけ
+                    grid.Rows[iRow].Visible = result != null && !result.Success;
+                }
+                else
                 {
-                    grdTerminal[iRow, iStatusCol + 1 + i] = GetPartText(parts[i]);
+                    string[] parts = (result == null) ? new string[PART_COLUMNS] : new[]
+                    {
+                        result.ProgramTrouble, result.SpeakerMicTrouble, result.CallButton1Trouble, result.CallButton2Trouble, result.CallButton3Trouble,
+                        result.RestorationButton1Trouble, result.RestorationButton2Trouble, result.RestorationButton3Trouble,
+                        result.OptionIn1Trouble, result.OptionIn2Trouble, result.OptionIn3Trouble, result.OptionIn4Trouble, result.OptionIn5Trouble, result.OptionIn6Trouble,
+                    };
+                    for (int i = 0; i < parts.Length; i++)
+                    {
+                        grid[iRow, iStatusCol + 1 + i] = GetPartText(parts[i]);
+                    }
                 }
                 iRow++;
             }

@@ -73,6 +73,9 @@ namespace SupervisionTool.Displays
         /// <summary>TroubleAbnormalList への追加と機器障害メールの排他用</summary>
         private readonly object m_lockAddTroubleDataObject = new object();
 
+        /// <summary>LineAbnormalList への追加と回線故障メールの排他用</summary>
+        private readonly object m_lockAddLineDataObject = new object();
+
         /// <summary>メニューバーの言語項目名の接頭辞（"LANGUAGE_" + 言語略称、Tag に言語番号）</summary>
         private const string MENU_LANGUAGE_ITEM = SSConst.MENU_LANGUAGE + "_";
 
@@ -447,10 +450,8 @@ namespace SupervisionTool.Displays
                     SwitchShowChildForm(new AbnormalOverwatch(false));
                     break;
                 case SSConst.MANUALLINE_START:
-                    SwitchShowChildForm(new AbnormalOverwatch(true));
-                    break;
                 case SSConst.MANUALTROUBLE_START:
-                    if (StartManualTroubleWatch())
+                    if (StartManualWatch(SSConst.MANUALLINE_START == iChildDisplay))
                     {
                         SwitchShowChildForm(new AbnormalOverwatch(true));
                     }
@@ -552,38 +553,51 @@ namespace SupervisionTool.Displays
         }
 
         /// <summary>
-        /// 回線故障常時監視スレッド（監視処理は回線監視の課題で入る）
+        /// 回線故障常時監視スレッド：環境設定の回線故障監視の予定で m_timerLine を掛け、その時刻ごとに監視を1回行う
         /// </summary>
         private void LineAutomaticTread()
         {
+            AutomaticWatchThread(true);
         }
 
         /// <summary>
-        /// 機器障害常時監視スレッド：環境設定の予定（時刻指定・周期）で m_timerTrouble を掛け、その時刻ごとに監視を1回行う
-        /// （手動監視の最中の時刻は見送る）。g_hTroubleAutoCloseEvent（StopAbnormalOverWatch / StopAutomaticOverWatch）で終わる。
+        /// 機器障害常時監視スレッド：環境設定の機器障害監視の予定で m_timerTrouble を掛け、その時刻ごとに監視を1回行う
         /// </summary>
         private void TroubleAutomaticThread()
         {
+            AutomaticWatchThread(false);
+        }
+
+        /// <summary>
+        /// 常時監視スレッド：環境設定の予定（時刻指定・周期）で m_timerLine / m_timerTrouble を掛け、その時刻ごとに監視を1回行う
+        /// （手動監視の最中の時刻は見送る）。g_hLineAutoCloseEvent / g_hTroubleAutoCloseEvent（StopAbnormalOverWatch /
+        /// StopAutomaticOverWatch）で終わる。
+        /// </summary>
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        private void AutomaticWatchThread(bool bLine)
+        {
+            System.Timers.Timer timer = bLine ? m_timerLine : m_timerTrouble;
             try
             {
-                IntPtr[] handles = { SSCommon.g_hTroubleAutoCloseEvent, m_hTroubleTimerEvent };
+                IntPtr hTimerEvent = bLine ? m_hLineTimerEvent : m_hTroubleTimerEvent;
+                IntPtr[] handles = { bLine ? SSCommon.g_hLineAutoCloseEvent : SSCommon.g_hTroubleAutoCloseEvent, hTimerEvent };
                 int iError;
-                Win32Api.ResetEvent(m_hTroubleTimerEvent, out iError);
+                Win32Api.ResetEvent(hTimerEvent, out iError);
                 while (true)
                 {
-                    m_timerTrouble.Interval = GetAutomaticWatchInterval(false);
-                    m_timerTrouble.Start();
+                    timer.Interval = GetAutomaticWatchInterval(bLine);
+                    timer.Start();
                     if (1 != Win32Api.WaitForMultipleObjects(handles, false, WAIT_INFINITE, out iError))
                     {
                         break;
                     }
-                    if (SupervisionFlg.THREAD_STATUS.START == SupervisionFlg.TroubleThreadStatus)
+                    if (SupervisionFlg.THREAD_STATUS.START == GetWatchStatus(bLine))
                     {
-                        SSCommon.WriteLog("Info::Parent::" + MethodBase.GetCurrentMethod().Name + "::TroubleThreadStatus=[START] Skip");
+                        SSCommon.WriteLog("Info::Parent::" + MethodBase.GetCurrentMethod().Name + "::Line=[" + bLine + "] ThreadStatus=[START] Skip");
                         continue;
                     }
-                    SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.START;
-                    TroubleOverWatch(true);
+                    SetWatchStatus(bLine, SupervisionFlg.THREAD_STATUS.START);
+                    OverWatch(bLine, true);
                 }
             }
             catch (Exception ex)
@@ -592,7 +606,7 @@ namespace SupervisionTool.Displays
             }
             finally
             {
-                m_timerTrouble.Stop();
+                timer.Stop();
             }
         }
     }

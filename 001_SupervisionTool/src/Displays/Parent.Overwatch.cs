@@ -25,8 +25,16 @@ namespace SupervisionTool.Displays
         /// <summary>m_timerTrouble の時刻になったことを TroubleAutomaticThread に知らせるイベント</summary>
         private IntPtr m_hTroubleTimerEvent = IntPtr.Zero;
 
+        /// <summary>m_timerLine の時刻になったことを LineAutomaticTread に知らせるイベント</summary>
+        private IntPtr m_hLineTimerEvent = IntPtr.Zero;
+
+        /// <summary>回線故障監視のイベント（異常のポップアップ、一覧の表示、終了。SSCommon.g_hTroubleMsg*Event の回線側）</summary>
+        private IntPtr m_hLineMsgStartEvent = IntPtr.Zero;
+        private IntPtr m_hLineMsgDispStaEvent = IntPtr.Zero;
+        private IntPtr m_hLineMsgEndEvent = IntPtr.Zero;
+
         /// <summary>
-        /// 起動時：機器障害監視のイベントとメッセージスレッドを用意し、環境設定から監視スレッドデータを設定する（常時監視も始まる）
+        /// 起動時：回線故障監視・機器障害監視のイベントとメッセージスレッドを用意し、環境設定から監視スレッドデータを設定する（常時監視も始まる）
         /// </summary>
         private void InitializeOverwatch()
         {
@@ -35,14 +43,24 @@ namespace SupervisionTool.Displays
             SSCommon.g_hTroubleMsgDispStaEvent = Win32Api.CreateEvent(IntPtr.Zero, false, false, null, out iError);
             SSCommon.g_hTroubleMsgEndEvent = Win32Api.CreateEvent(IntPtr.Zero, false, false, null, out iError);
             SSCommon.g_hExceptionMsgEvent = Win32Api.CreateEvent(IntPtr.Zero, false, false, null, out iError);
-            // 停止要求は監視の一巡（TroubleOverWatch）も見るので手動リセット（監視を始める時に戻す）
+            m_hLineMsgStartEvent = Win32Api.CreateEvent(IntPtr.Zero, false, false, null, out iError);
+            m_hLineMsgDispStaEvent = Win32Api.CreateEvent(IntPtr.Zero, false, false, null, out iError);
+            m_hLineMsgEndEvent = Win32Api.CreateEvent(IntPtr.Zero, false, false, null, out iError);
+            // 停止要求は監視の一巡（OverWatch）も見るので手動リセット（監視を始める時に戻す）
             SSCommon.g_hTroubleAutoCloseEvent = Win32Api.CreateEvent(IntPtr.Zero, true, false, null, out iError);
+            SSCommon.g_hLineAutoCloseEvent = Win32Api.CreateEvent(IntPtr.Zero, true, false, null, out iError);
             m_hTroubleTimerEvent = Win32Api.CreateEvent(IntPtr.Zero, false, false, null, out iError);
+            m_hLineTimerEvent = Win32Api.CreateEvent(IntPtr.Zero, false, false, null, out iError);
             m_timerTrouble.AutoReset = false;
             m_timerTrouble.Elapsed += (sender, e) => Win32Api.SetEvent(m_hTroubleTimerEvent, out int iSetError);
-            m_ThreadTroubleMsg = new Thread(TroubleMsgThread);
+            m_timerLine.AutoReset = false;
+            m_timerLine.Elapsed += (sender, e) => Win32Api.SetEvent(m_hLineTimerEvent, out int iSetError);
+            m_ThreadTroubleMsg = new Thread(() => WatchMsgThread(false));
             m_ThreadTroubleMsg.IsBackground = true;
             m_ThreadTroubleMsg.Start();
+            m_ThreadLineMsg = new Thread(() => WatchMsgThread(true));
+            m_ThreadLineMsg.IsBackground = true;
+            m_ThreadLineMsg.Start();
             SetOverwatchThreadData(MainDataList.ConfigData.CreateOverwatchThreadData(true), MainDataList.ConfigData.CreateOverwatchThreadData(false));
         }
 
@@ -65,18 +83,48 @@ namespace SupervisionTool.Displays
             StopAutomaticOverWatch();
             int iError;
             Win32Api.ResetEvent(SSCommon.g_hTroubleAutoCloseEvent, out iError);
+            Win32Api.ResetEvent(SSCommon.g_hLineAutoCloseEvent, out iError);
             AutomaticWatch();
         }
 
-        /// <summary>
-        /// 手動の機器障害監視を始める（別スレッド m_ThreadTroubleManual）
-        /// </summary>
-        /// <returns>始めた時 true（監視中・端末なしの時は警告して false）</returns>
-        private bool StartManualTroubleWatch()
+        /// <summary>監視の状態（SupervisionFlg.LineThreadStatus / TroubleThreadStatus）</summary>
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        private static SupervisionFlg.THREAD_STATUS GetWatchStatus(bool bLine)
         {
-            if (SupervisionFlg.THREAD_STATUS.START == SupervisionFlg.TroubleThreadStatus)
+            return bLine ? SupervisionFlg.LineThreadStatus : SupervisionFlg.TroubleThreadStatus;
+        }
+
+        /// <summary>監視の状態を設定する</summary>
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        private static void SetWatchStatus(bool bLine, SupervisionFlg.THREAD_STATUS status)
+        {
+            if (bLine)
             {
-                SSCommon.MessageWarning(MessageCommon.MsgWarOverWatchTroubleManualNotStart);
+                SupervisionFlg.LineThreadStatus = status;
+            }
+            else
+            {
+                SupervisionFlg.TroubleThreadStatus = status;
+            }
+        }
+
+        /// <summary>監視結果の一覧への追加とメールの排他用</summary>
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        private object GetAddDataLock(bool bLine)
+        {
+            return bLine ? m_lockAddLineDataObject : m_lockAddTroubleDataObject;
+        }
+
+        /// <summary>
+        /// 手動の回線故障監視・機器障害監視を始める（別スレッド m_ThreadLineManual / m_ThreadTroubleManual）
+        /// </summary>
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        /// <returns>始めた時 true（監視中・端末なしの時は警告して false）</returns>
+        private bool StartManualWatch(bool bLine)
+        {
+            if (SupervisionFlg.THREAD_STATUS.START == GetWatchStatus(bLine))
+            {
+                SSCommon.MessageWarning(bLine ? MessageCommon.MsgWarOverWatchLineManualNotStart : MessageCommon.MsgWarOverWatchTroubleManualNotStart);
                 return false;
             }
             if (0 == MainDataList.TerminalList.Count)
@@ -84,60 +132,104 @@ namespace SupervisionTool.Displays
                 SSCommon.MessageWarning(MessageCommon.MsgWarOverWatchDataNotFound);
                 return false;
             }
-            SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.START;
+            SetWatchStatus(bLine, SupervisionFlg.THREAD_STATUS.START);
             int iError;
-            Win32Api.ResetEvent(SSCommon.g_hTroubleAutoCloseEvent, out iError);
-            m_ThreadTroubleManual = new Thread(() => TroubleOverWatch(false));
-            m_ThreadTroubleManual.IsBackground = true;
-            m_ThreadTroubleManual.Start();
+            Win32Api.ResetEvent(bLine ? SSCommon.g_hLineAutoCloseEvent : SSCommon.g_hTroubleAutoCloseEvent, out iError);
+            Thread thread = new Thread(() => OverWatch(bLine, false));
+            thread.IsBackground = true;
+            if (bLine)
+            {
+                m_ThreadLineManual = thread;
+            }
+            else
+            {
+                m_ThreadTroubleManual = thread;
+            }
+            thread.Start();
             return true;
         }
 
         /// <summary>
-        /// 機器障害監視を1回行う：アドレス帳の端末ごとに CheckTroubleOneTermThread を（同時に TROUBLE_WATCH_THREAD_COUNT 台まで）
-        /// 動かし、全部終わったら溜まった異常メール（異常が無ければ正常メール）を送る。停止要求の後は新しい端末を始めない。
-        /// 呼ぶ前に TroubleThreadStatus を START にしておく。
+        /// 回線故障監視・機器障害監視を1回行う：アドレス帳の端末ごとに CheckLineOneTermThread / CheckTroubleOneTermThread を
+        /// （同時に LINE_WATCH_THREAD_COUNT / TROUBLE_WATCH_THREAD_COUNT 台まで）動かし、全部終わったら溜まった異常メール
+        /// （異常が無ければ正常メール）を送る。停止要求の後は新しい端末を始めない。呼ぶ前に監視の状態を START にしておく。
         /// </summary>
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
         /// <param name="bAutomatic">true:常時監視（記録の種別 B）/ false:手動監視（A）</param>
-        private void TroubleOverWatch(bool bAutomatic)
+        private void OverWatch(bool bLine, bool bAutomatic)
         {
             try
             {
                 List<string> terminals = MainDataList.TerminalList.Keys.ToList();
-                SupervisionFlg.TroubleThreadType = bAutomatic;
-                SupervisionFlg.TroubleWatchStartDateTime = DateTime.Now;
-                SupervisionFlg.blnTroubleOverWatchResult = true;
-                SupervisionFlg.PopupMsgTrouble = false;
-                SupervisionFlg.TroubleWatchFinishCount = 0;
-                SupervisionFlg.TroubleAbnormalTermCount = 0;
-                SupervisionFlg.TroubleWatchAllCount = terminals.Count;
-                lock (m_lockAddTroubleDataObject)
+                if (bLine)
                 {
-                    MainDataList.TroubleAbnormalList.Clear();
-                    m_SendTroubleMailCount = 0;
-                    string strMailFile = SSCommon.CreateMailWorkFileName(false);
+                    SupervisionFlg.LineThreadType = bAutomatic;
+                    SupervisionFlg.LineWatchStartDateTime = DateTime.Now;
+                    SupervisionFlg.blnLineOverWatchResult = true;
+                    SupervisionFlg.PopupMsgLine = false;
+                    SupervisionFlg.LineWatchFinishCount = 0;
+                    SupervisionFlg.LineAbnormalTermCount = 0;
+                    SupervisionFlg.LineWatchAllCount = terminals.Count;
+                }
+                else
+                {
+                    SupervisionFlg.TroubleThreadType = bAutomatic;
+                    SupervisionFlg.TroubleWatchStartDateTime = DateTime.Now;
+                    SupervisionFlg.blnTroubleOverWatchResult = true;
+                    SupervisionFlg.PopupMsgTrouble = false;
+                    SupervisionFlg.TroubleWatchFinishCount = 0;
+                    SupervisionFlg.TroubleAbnormalTermCount = 0;
+                    SupervisionFlg.TroubleWatchAllCount = terminals.Count;
+                }
+                lock (GetAddDataLock(bLine))
+                {
+                    (bLine ? MainDataList.LineAbnormalList : MainDataList.TroubleAbnormalList).Clear();
+                    if (bLine)
+                    {
+                        m_SendLineMailCount = 0;
+                    }
+                    else
+                    {
+                        m_SendTroubleMailCount = 0;
+                    }
+                    string strMailFile = SSCommon.CreateMailWorkFileName(bLine);
                     if (File.Exists(strMailFile))
                     {
                         File.Delete(strMailFile);
                     }
                 }
-                SetTroubleMsgEvent(SSCommon.g_hTroubleMsgDispStaEvent);
+                SetWatchMsgEvent(bLine ? m_hLineMsgDispStaEvent : SSCommon.g_hTroubleMsgDispStaEvent);
 
                 List<Thread> threads = new List<Thread>();
+                int iMaxThreads = Math.Max(1, bLine ? MainDataList.SupervisionReadOnly.iLineWatchThreadCount : MainDataList.SupervisionReadOnly.iTroubleWatchThreadCount);
                 foreach (string strTerminalNumber in terminals)
                 {
-                    while (threads.Count(x => x.IsAlive) >= Math.Max(1, MainDataList.SupervisionReadOnly.iTroubleWatchThreadCount) && !IsTroubleStopRequest())
+                    while (threads.Count(x => x.IsAlive) >= iMaxThreads && !IsStopRequest(bLine))
                     {
                         Thread.Sleep(Math.Max(10, MainDataList.SupervisionReadOnly.iThreadIntervalTime));
                     }
-                    if (IsTroubleStopRequest())
+                    if (IsStopRequest(bLine))
                     {
-                        SupervisionFlg.TroubleWatchAllCount = threads.Count;
+                        if (bLine)
+                        {
+                            SupervisionFlg.LineWatchAllCount = threads.Count;
+                        }
+                        else
+                        {
+                            SupervisionFlg.TroubleWatchAllCount = threads.Count;
+                        }
                         break;
                     }
-                    Thread thread = new Thread(CheckTroubleOneTermThread);
+                    Thread thread = new Thread(bLine ? (ParameterizedThreadStart)CheckLineOneTermThread : CheckTroubleOneTermThread);
                     thread.IsBackground = true;
-                    SupervisionFlg.TroubleWatchThreadCount++;
+                    if (bLine)
+                    {
+                        SupervisionFlg.LineWatchThreadCount++;
+                    }
+                    else
+                    {
+                        SupervisionFlg.TroubleWatchThreadCount++;
+                    }
                     thread.Start(strTerminalNumber);
                     threads.Add(thread);
                 }
@@ -146,11 +238,19 @@ namespace SupervisionTool.Displays
                     thread.Join();
                 }
 
-                SupervisionFlg.blnTroubleOverWatchResult = 0 == SupervisionFlg.TroubleAbnormalTermCount;
-                SendTroubleResultMail(!IsTroubleStopRequest());
-                SupervisionFlg.TroubleWatchEndDateTime = DateTime.Now;
-                SSCommon.WriteLog("Info::Parent::" + MethodBase.GetCurrentMethod().Name + "::Automatic=[" + bAutomatic + "] Finish:Abnormal=[" +
-                    SupervisionFlg.TroubleWatchFinishCount + ":" + SupervisionFlg.TroubleAbnormalTermCount + "]");
+                bool bResult = 0 == (bLine ? SupervisionFlg.LineAbnormalTermCount : SupervisionFlg.TroubleAbnormalTermCount);
+                if (bLine)
+                {
+                    SupervisionFlg.blnLineOverWatchResult = bResult;
+                    SupervisionFlg.LineWatchEndDateTime = DateTime.Now;
+                }
+                else
+                {
+                    SupervisionFlg.blnTroubleOverWatchResult = bResult;
+                    SupervisionFlg.TroubleWatchEndDateTime = DateTime.Now;
+                }
+                SendResultMail(bLine, bResult, !IsStopRequest(bLine));
+                SSCommon.WriteLog("Info::Parent::" + MethodBase.GetCurrentMethod().Name + "::Line=[" + bLine + "] Automatic=[" + bAutomatic + "] Result=[" + bResult + "]");
             }
             catch (Exception ex)
             {
@@ -158,49 +258,169 @@ namespace SupervisionTool.Displays
             }
             finally
             {
-                if (SupervisionFlg.THREAD_STATUS.START == SupervisionFlg.TroubleThreadStatus)
+                if (SupervisionFlg.THREAD_STATUS.START == GetWatchStatus(bLine))
                 {
-                    SupervisionFlg.TroubleThreadStatus = SupervisionFlg.THREAD_STATUS.END;
+                    SetWatchStatus(bLine, SupervisionFlg.THREAD_STATUS.END);
                 }
                 // 最後の端末が例外で終わった時は終了イベントが来ないので、一覧はここでも表示し直す
-                SetTroubleMsgEvent(SSCommon.g_hTroubleMsgDispStaEvent);
+                SetWatchMsgEvent(bLine ? m_hLineMsgDispStaEvent : SSCommon.g_hTroubleMsgDispStaEvent);
             }
         }
 
         /// <summary>
         /// 監視を止める指示（画面の終了、StopAbnormalOverWatch / StopAutomaticOverWatch）が出ているか
         /// </summary>
-        private bool IsTroubleStopRequest()
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        private bool IsStopRequest(bool bLine)
         {
             int iError;
-            return SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == SupervisionFlg.TroubleThreadStatus ||
-                0 == Win32Api.WaitForMultipleObjects(new[] { SSCommon.g_hTroubleAutoCloseEvent }, false, 0, out iError);
+            return SupervisionFlg.THREAD_STATUS.CLOSE_REQUEST == GetWatchStatus(bLine) ||
+                0 == Win32Api.WaitForMultipleObjects(new[] { bLine ? SSCommon.g_hLineAutoCloseEvent : SSCommon.g_hTroubleAutoCloseEvent }, false, 0, out iError);
         }
 
         /// <summary>
         /// 監視の終わりに、まとめる件数に届かず残った異常メールを送る。異常が無ければ（止めずに終わった時）正常メールを送る。
         /// </summary>
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        /// <param name="bResult">true:異常なし / false:異常あり</param>
         /// <param name="bNormalMail">異常が無い時に正常メールを送るか</param>
-        private void SendTroubleResultMail(bool bNormalMail)
+        private void SendResultMail(bool bLine, bool bResult, bool bNormalMail)
         {
-            lock (m_lockAddTroubleDataObject)
+            lock (GetAddDataLock(bLine))
             {
-                bool bResult = SupervisionFlg.blnTroubleOverWatchResult;
-                if (!g_sTroubleOverwatchThreadData.bMailSend || (bResult ? !bNormalMail : 0 == m_SendTroubleMailCount))
+                if ((bLine ? g_sLineOverwatchThreadData : g_sTroubleOverwatchThreadData).bMailSend &&
+                    (bResult ? bNormalMail : 0 != (bLine ? m_SendLineMailCount : m_SendTroubleMailCount)))
                 {
-                    return;
+                    SendWatchMail(bLine, bResult);
                 }
-                string strMailFile = SSCommon.CreateMailWorkFileName(false);
-                string strMailBody = SSCommon.CreateMailHeaderMsg(false, SSCommon.GetDateTimeString(SupervisionFlg.TroubleWatchStartDateTime), bResult);
-                if (File.Exists(strMailFile))
-                {
-                    strMailBody += SSCommon.StreamFileRead(strMailFile);
-                    File.Delete(strMailFile);
-                }
-                m_ThreadMailTrouble = new Thread(new ParameterizedThreadStart(new SMTPCommon(g_sTroubleOverwatchThreadData).ResultMailSendThread));
-                m_ThreadMailTrouble.Start(new object[] { bResult, strMailBody, bResult ? LanguageData.MailSendTitleTroubleNormal : LanguageData.MailSendTitleTroubleAbnormal });
+            }
+        }
+
+        /// <summary>
+        /// 作業ファイルに溜まった端末の本文に見出しを付けて監視結果メールを送り（別スレッド m_ThreadMailLine / m_ThreadMailTrouble）、
+        /// 作業ファイルと件数を戻す。GetAddDataLock のロックの中で呼ぶ。
+        /// </summary>
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        /// <param name="bResult">true:正常 / false:異常あり</param>
+        private void SendWatchMail(bool bLine, bool bResult)
+        {
+            string strMailFile = SSCommon.CreateMailWorkFileName(bLine);
+            string strMailBody = SSCommon.CreateMailHeaderMsg(bLine,
+                SSCommon.GetDateTimeString(bLine ? SupervisionFlg.LineWatchStartDateTime : SupervisionFlg.TroubleWatchStartDateTime), bResult);
+            if (File.Exists(strMailFile))
+            {
+                strMailBody += SSCommon.StreamFileRead(strMailFile);
+                File.Delete(strMailFile);
+            }
+            string strTitle = bLine ? (bResult ? LanguageData.MailSendTitleLineNormal : LanguageData.MailSendTitleLineAbnormal)
+                : (bResult ? LanguageData.MailSendTitleTroubleNormal : LanguageData.MailSendTitleTroubleAbnormal);
+            Thread thread = new Thread(new ParameterizedThreadStart(new SMTPCommon(bLine ? g_sLineOverwatchThreadData : g_sTroubleOverwatchThreadData).ResultMailSendThread));
+            thread.Start(new object[] { bResult, strMailBody, strTitle });
+            if (bLine)
+            {
+                m_ThreadMailLine = thread;
+                m_SendLineMailCount = 0;
+            }
+            else
+            {
+                m_ThreadMailTrouble = thread;
                 m_SendTroubleMailCount = 0;
             }
+        }
+
+        /// <summary>
+        /// 回線故障監視用、一端末毎の確認スレッド処理：機器障害監視と同じ要求（NetworkCommon.ConfirmTcpTroubleAbnormal）を送り、
+        /// 応答があれば回線正常、届かなければ回線異常（結果種別 c）とする。結果を LineAbnormalList に入れ、記録ファイル
+        /// （LineLog）に1行（機器障害監視と同じ13項目）書き、異常は溜めてメールにし、ポップアップ・一覧の表示を知らせる。
+        /// </summary>
+        /// <param name="state">回線故障監視対象端末番号</param>
+        public void CheckLineOneTermThread(object state)
+        {
+            try
+            {
+                AbnormalDataList terminalData = new AbnormalDataList { TerminalNumber = SSCommon.TryParseString(state) };
+                Dictionary<string, string> data = MainDataList.TerminalList[terminalData.TerminalNumber].TerminalData;
+                string strNodeNo = data["BI_NODE_NO"];
+                string strTerminalName = data["BI_DEVICE_NAME"];
+                bool bIPv4 = SSConst.VALUE_IPV4 == MainDataList.SystemData.Transmission;
+                terminalData.IPAddress = data[bIPv4 ? "NE_IPV4_SRC_ADDR" : "NE_IPV6_SRC_ADDR"];
+                // 通信方式の IP を使わない端末には送らない（機器障害監視と同じく通信不可）
+                terminalData.Success = (bIPv4 ? "2" : "1") != data["NE_IP_VERSION"] && IsLineAnswered(terminalData.IPAddress, data["BI_DEVICE_TYPE"], strNodeNo);
+                terminalData.ResultType = terminalData.Success ? string.Empty : SSConst.ABNORMAL_WATCH_COMMUNICATIONFAILURE;
+                string strRecord = string.Join(SSConst.SEPARATOR_DATA, SSCommon.GetMsgDateTimeStringJpn(DateTime.Now),
+                    SupervisionFlg.LineThreadType ? SSConst.ABNORMAL_WATCH_AUTOMATIC : SSConst.ABNORMAL_WATCH_WATCH_MANUAL, strNodeNo, strTerminalName,
+                    data["BI_LOCATION"], data["BI_DEVICE_TYPE"], terminalData.IPAddress,
+                    terminalData.Success ? SSConst.ABNORMAL_WATCH_STATUS_OK : SSConst.ABNORMAL_WATCH_STATUS_NG, string.Empty, string.Empty,
+                    terminalData.ResultType, data["BI_TOU_NO_CD"], data["BI_ROOM_NO_CD"]);
+                lock (m_lockAddLineDataObject)
+                {
+                    if (!MainDataList.LineAbnormalList.ContainsKey(terminalData.TerminalNumber))
+                    {
+                        MainDataList.LineAbnormalList.Add(terminalData.TerminalNumber, terminalData);
+                    }
+                    SupervisionFlg.LineWatchFinishCount++;
+                    if (!terminalData.Success)
+                    {
+                        SupervisionFlg.LineAbnormalTermCount++;
+                        if (g_sLineOverwatchThreadData.bMailSend)
+                        {
+                            SSCommon.CreateMailAbnormalMsg(SSCommon.CreateMailWorkFileName(true), data["BI_TOU_NO_CD"], data["BI_ROOM_NO_CD"], strNodeNo, strTerminalName,
+                                LanguageData.MailAbnormalPart + LanguageData.MailOpenParentheses + StatusCommon.OverWatchCommunicationFailure + LanguageData.MailCloseParenthesed);
+                            if (++m_SendLineMailCount >= MainDataList.SupervisionReadOnly.iMailJoinCountLine)
+                            {
+                                SendWatchMail(true, false);
+                            }
+                        }
+                        // バックグラウンドでは異常ごとにバルーン、通常は一巡に1回（閉じるまで）ポップアップ
+                        if (SupervisionFlg.Background || (g_sLineOverwatchThreadData.bPopupShow && !SupervisionFlg.PopupMsgLine))
+                        {
+                            strLineAbnormalNode = strTerminalName;
+                            if (!SupervisionFlg.Background)
+                            {
+                                SupervisionFlg.PopupMsgLine = true;
+                            }
+                            SetWatchMsgEvent(m_hLineMsgStartEvent);
+                        }
+                    }
+                    Logger.Instance.log(SSCommon.CreateLineOverWatchRecordFileName(DateTime.Now), strRecord);
+                    // 最後の端末（ロックの中で数えるので1台だけ）が終了を知らせる
+                    SetWatchMsgEvent(SupervisionFlg.LineWatchFinishCount < SupervisionFlg.LineWatchAllCount ? m_hLineMsgDispStaEvent : m_hLineMsgEndEvent);
+                }
+            }
+            catch (Exception ex)
+            {
+                SSCommon.WriteLog("Exception::Parent::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+            }
+            finally
+            {
+                SupervisionFlg.LineWatchThreadCount--;
+            }
+        }
+
+        /// <summary>
+        /// 端末の回線の確認：機器障害監視と同じ要求（製品コード "0" は警報確認 0x000E、"1"/"2" は故障確認結果 0x0018）を
+        /// 最大 TCP_CONNECT_RETRY_COUNT 回送り、応答が来れば true（対象外の機器は false）
+        /// </summary>
+        private static bool IsLineAnswered(string strIpAddress, string strTerminalType, string strNodeNo)
+        {
+            string strProductCode = MainDataList.DeviceTypes[strTerminalType].ProductCode;
+            if ("0" != strProductCode && "1" != strProductCode && "2" != strProductCode)
+            {
+                return false;
+            }
+            NetworkCommon commons = new NetworkCommon();
+            bool bWarning = "0" == strProductCode;
+            byte[] bytConfirmMessage = bWarning ? commons.CreateWarningConfMsg(strNodeNo) : commons.CreateBreakdownConfirmResultMsg(strNodeNo);
+            for (int i = 0; i < MainDataList.SupervisionReadOnly.iTcpConnectRetryCount; i++)
+            {
+                string[] strResult = new string[0];
+                if (0 == commons.ConfirmTcpTroubleAbnormal(strIpAddress, bytConfirmMessage,
+                    bWarning ? TransConst.MessageType.WarningConfirm : TransConst.MessageType.BreakdownConfirmResult, ref strResult, i) && 0 < strResult.Length)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -253,12 +473,16 @@ namespace SupervisionTool.Displays
         }
 
         /// <summary>
-        /// 機器障害監視のメッセージスレッド：CheckTroubleOneTermThread・SMTPCommon の知らせるイベントを待ち、
-        /// 異常のポップアップ（バックグラウンドでは通知領域のバルーン）、一覧の表示、終了のポップアップ、メール送信エラーを出す
+        /// 回線故障監視・機器障害監視のメッセージスレッド：CheckLineOneTermThread / CheckTroubleOneTermThread・SMTPCommon の知らせる
+        /// イベントを待ち、異常のポップアップ（バックグラウンドでは通知領域のバルーン）、一覧の表示、終了のポップアップ、
+        /// メール送信エラー（機器障害監視のスレッドが出す）を出す
         /// </summary>
-        private void TroubleMsgThread()
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        private void WatchMsgThread(bool bLine)
         {
-            IntPtr[] handles = { SSCommon.g_hTroubleMsgStartEvent, SSCommon.g_hTroubleMsgDispStaEvent, SSCommon.g_hTroubleMsgEndEvent, SSCommon.g_hExceptionMsgEvent };
+            IntPtr[] handles = bLine ? new[] { m_hLineMsgStartEvent, m_hLineMsgDispStaEvent, m_hLineMsgEndEvent }
+                : new[] { SSCommon.g_hTroubleMsgStartEvent, SSCommon.g_hTroubleMsgDispStaEvent, SSCommon.g_hTroubleMsgEndEvent, SSCommon.g_hExceptionMsgEvent };
+            string strTitle = bLine ? MessageCommon.MsgLineWatch : MessageCommon.MsgTroubleWatch;
             while (!IsDisposed)
             {
                 try
@@ -267,10 +491,15 @@ namespace SupervisionTool.Displays
                     switch (Win32Api.WaitForMultipleObjects(handles, false, MSG_THREAD_WAIT_TIME, out iError))
                     {
                         case 0:
-                            string strMessage = MessageCommon.MsgErrOverWatchDetectTrouble + Environment.NewLine + strTroubleAbnormalNode;
+                            string strMessage = bLine ? MessageCommon.MsgErrOverWatchDetectLine + Environment.NewLine + strLineAbnormalNode
+                                : MessageCommon.MsgErrOverWatchDetectTrouble + Environment.NewLine + strTroubleAbnormalNode;
                             if (SupervisionFlg.Background)
                             {
-                                BeginInvoke((MethodInvoker)(() => notifyIcon1.ShowBalloonTip(MainDataList.SupervisionReadOnly.iBalloonShowTime, MessageCommon.MsgTroubleWatch, strMessage, ToolTipIcon.Warning)));
+                                BeginInvoke((MethodInvoker)(() => notifyIcon1.ShowBalloonTip(MainDataList.SupervisionReadOnly.iBalloonShowTime, strTitle, strMessage, ToolTipIcon.Warning)));
+                            }
+                            else if (bLine)
+                            {
+                                BeginInvoke(new ShowLineWatchDelegate(ShowWatchMessage), MessageType.LineWatchAbnormal, strMessage);
                             }
                             else
                             {
@@ -278,11 +507,21 @@ namespace SupervisionTool.Displays
                             }
                             break;
                         case 1:
-                            BeginInvoke((MethodInvoker)RefreshTroubleResult);
+                            BeginInvoke((MethodInvoker)(() => RefreshWatchResult(bLine)));
                             break;
                         case 2:
-                            BeginInvoke((MethodInvoker)RefreshTroubleResult);
-                            if (g_sTroubleOverwatchThreadData.bPopupShow && !SupervisionFlg.Background)
+                            BeginInvoke((MethodInvoker)(() => RefreshWatchResult(bLine)));
+                            if (!(bLine ? g_sLineOverwatchThreadData : g_sTroubleOverwatchThreadData).bPopupShow || SupervisionFlg.Background)
+                            {
+                                break;
+                            }
+                            if (bLine)
+                            {
+                                BeginInvoke(new ShowLineWatchFinishDelegate(ShowWatchMessage), MessageType.LineWatchEnd,
+                                    (SupervisionFlg.LineThreadType ? MessageCommon.MsgOverWatchLineAutomaticFinish : MessageCommon.MsgOverWatchLineManualFinish) +
+                                    Environment.NewLine + (0 == SupervisionFlg.LineAbnormalTermCount ? MessageCommon.MsgOverWatchNormal : MessageCommon.MsgOverWatchAbnormal));
+                            }
+                            else
                             {
                                 BeginInvoke(new ShowTroubleWatchFinishDelegate(ShowWatchMessage), MessageType.TroubleWatchEnd,
                                     (SupervisionFlg.TroubleThreadType ? MessageCommon.MsgOverWatchTroubleAutomaticFinish : MessageCommon.MsgOverWatchTroubleManualFinish) +
@@ -310,35 +549,37 @@ namespace SupervisionTool.Displays
         /// <summary>
         /// 監視のイベントを知らせる
         /// </summary>
-        private static void SetTroubleMsgEvent(IntPtr hEvent)
+        private static void SetWatchMsgEvent(IntPtr hEvent)
         {
             int iError;
             if (IntPtr.Zero != hEvent && !Win32Api.SetEvent(hEvent, out iError))
             {
-                SSCommon.WriteLog("Error::Parent::SetTroubleMsgEvent GetLastWin32Error=[" + iError + "]");
+                SSCommon.WriteLog("Error::Parent::SetWatchMsgEvent GetLastWin32Error=[" + iError + "]");
             }
         }
 
         /// <summary>
-        /// 機器障害監視の最後の結果（MainDataList.TroubleAbnormalList）の写し。監視スレッドの追加と同じロックで取る。
+        /// 回線故障監視・機器障害監視の最後の結果（MainDataList.LineAbnormalList / TroubleAbnormalList）の写し。監視スレッドの追加と同じロックで取る。
         /// </summary>
-        public Dictionary<string, AbnormalDataList> GetTroubleAbnormalList()
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        public Dictionary<string, AbnormalDataList> GetAbnormalList(bool bLine)
         {
-            lock (m_lockAddTroubleDataObject)
+            lock (GetAddDataLock(bLine))
             {
-                return new Dictionary<string, AbnormalDataList>(MainDataList.TroubleAbnormalList);
+                return new Dictionary<string, AbnormalDataList>(bLine ? MainDataList.LineAbnormalList : MainDataList.TroubleAbnormalList);
             }
         }
 
         /// <summary>
-        /// 表示中の異常監視画面に機器障害監視の結果を表示し直す（UIスレッドで実行する）
+        /// 表示中の異常監視画面に回線故障監視・機器障害監視の結果を表示し直す（UIスレッドで実行する）
         /// </summary>
-        private void RefreshTroubleResult()
+        /// <param name="bLine">true:回線故障監視 / false:機器障害監視</param>
+        private void RefreshWatchResult(bool bLine)
         {
             AbnormalOverwatch screen = m_PersonalForm as AbnormalOverwatch;
             if (screen != null && !screen.IsDisposed)
             {
-                screen.ShowTroubleResult();
+                screen.ShowWatchResult(bLine);
             }
         }
 
@@ -358,7 +599,8 @@ namespace SupervisionTool.Displays
             }
             Form form = new Form
             {
-                Text = MessageType.ExceptionOccurrence == msgType ? SSConstLanguage.LanguageData.CmnMessageCaption : MessageCommon.MsgTroubleWatch,
+                Text = MessageType.ExceptionOccurrence == msgType ? SSConstLanguage.LanguageData.CmnMessageCaption
+                    : (MessageType.LineWatchAbnormal == msgType || MessageType.LineWatchEnd == msgType) ? MessageCommon.MsgLineWatch : MessageCommon.MsgTroubleWatch,
                 FormBorderStyle = FormBorderStyle.FixedDialog,
                 MaximizeBox = false,
                 MinimizeBox = false,
@@ -369,7 +611,7 @@ namespace SupervisionTool.Displays
                 Font = new Font(SSCommon.g_DefaultFont, 9f),
             };
             PictureBox icon = new PictureBox { Location = new Point(16, 20), Size = new Size(32, 32) };
-            icon.Image = (MessageType.TroubleWatchEnd == msgType ? SystemIcons.Information : SystemIcons.Warning).ToBitmap();
+            icon.Image = (MessageType.TroubleWatchEnd == msgType || MessageType.LineWatchEnd == msgType ? SystemIcons.Information : SystemIcons.Warning).ToBitmap();
             TextBox text = new TextBox
             {
                 Name = "txtMessage",
@@ -393,6 +635,7 @@ namespace SupervisionTool.Displays
                     m_MsgForm = null;
                 }
                 SupervisionFlg.PopupMsgTrouble = false;
+                SupervisionFlg.PopupMsgLine = false;
             };
             m_MsgForm = form;
             form.Show();

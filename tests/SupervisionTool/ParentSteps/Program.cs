@@ -37,7 +37,9 @@ namespace ParentSteps
                 case "settings": StepSettings(); break;
                 case "language": StepLanguage(); break;
                 case "trouble":
-                case "auto": WatchSteps.Run(args[0], args[1], int.Parse(args[2])); break;
+                case "auto":
+                case "line":
+                case "lineauto": WatchSteps.Run(args[0], args[1], int.Parse(args[2])); break;
                 default: return 2;
             }
             return 0;

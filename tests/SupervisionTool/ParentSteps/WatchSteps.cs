@@ -13,16 +13,19 @@ using SupervisionTool.Displays;
 namespace ParentSteps
 {
     /// <summary>
-    /// The trouble watch on the main window (not shown; its handle exists so that the watch's messages reach
-    /// it): "trouble BOOK SMTP_PORT" clicks the monitoring screen's manual trouble watch button and waits for
-    /// the end; "auto BOOK SMTP_PORT" sets a 1 s cycle watch, waits for two automatic runs and clicks the
-    /// finish button. BOOK is a plain address book (IXGSettingAddressList.txt). Printed: the grid rows, the
-    /// record lines, the popups, the files of Log_OfUser.
+    /// The trouble or line watch on the main window (not shown; its handle exists so that the watch's messages
+    /// reach it): "trouble BOOK SMTP_PORT" ("line ...") clicks the monitoring screen's manual trouble (line)
+    /// watch button and waits for the end; "auto BOOK SMTP_PORT" ("lineauto ...") sets a 1 s cycle watch, waits
+    /// for two automatic runs and clicks the finish button. BOOK is a plain address book
+    /// (IXGSettingAddressList.txt). Printed: the shown grid rows, the results, the record lines, the popups, the
+    /// files of Log_OfUser.
     /// </summary>
     internal static class WatchSteps
     {
         public static void Run(string step, string book, int smtpPort)
         {
+            bool bLine = step.StartsWith("line");
+            string kind = bLine ? "Line" : "Trouble";
             MainDataList.SystemData.SystemName = "SiteW";
             MainDataList.SystemData.Transmission = SSConst.VALUE_IPV4;
             SSCommon.g_LoadSystemDirectry = SSCommon.g_ProgramDataPath + @"\SystemData\SiteW";
@@ -36,50 +39,59 @@ namespace ParentSteps
             config.SetValue(SSConst.KEY_DATA_SMTP_PORT_NO, smtpPort.ToString());
             config.SetValue(SSConst.KEY_DATA_DST_EMAIL_ADDR_1, "ops1@example.com");
             config.SetValue(SSConst.KEY_DATA_DST_EMAIL_ADMIN_ADDR, "admin@example.com");
-            if (step == "auto")
+            if (step.EndsWith("auto"))
             {
-                config.TroubleWatchType = ConfigurationData.WATCH_TYPE_CYCLE;
-                config.SetValue(SSConst.KEY_WO_CYCLE_TIMER2, "1000");
+                if (bLine)
+                    config.LineWatchType = ConfigurationData.WATCH_TYPE_CYCLE;
+                else
+                    config.TroubleWatchType = ConfigurationData.WATCH_TYPE_CYCLE;
+                config.SetValue(SSConst.KEY_WO_CYCLE_TIMER + (bLine ? "" : "2"), "1000");
             }
             // as after the login: the window is not in the tray
             SupervisionFlg.Background = false;
             // one terminal after the other, in the order of the book
             MainDataList.SupervisionReadOnly.iTroubleWatchThreadCount = 1;
+            MainDataList.SupervisionReadOnly.iLineWatchThreadCount = 1;
             List<string> popups = new List<string>();
-            string recordFile = SSCommon.CreateTroubleOverWatchRecordFileName(DateTime.Now);
+            string recordFile = bLine ? SSCommon.CreateLineOverWatchRecordFileName(DateTime.Now) : SSCommon.CreateTroubleOverWatchRecordFileName(DateTime.Now);
 
             using (Parent parent = new Parent())
             {
                 IntPtr handle = parent.Handle;
                 parent.SwitchShowChildForm(new AbnormalOverwatch(false));
                 AbnormalOverwatch screen = (AbnormalOverwatch)parent.MdiChildren.Single();
-                if (step == "auto")
+                if (step.EndsWith("auto"))
                 {
                     Pump(popups, 30000, () => RecordLines(recordFile).Count(x => x.Split(new[] { "&&&" }, StringSplitOptions.None)[1] == "B") >= 2 * MainDataList.TerminalList.Count);
-                    Thread first = Field<Thread>(parent, "m_ThreadTroubleAutomatic");
+                    Thread first = Field<Thread>(parent, "m_Thread" + kind + "Automatic");
                     Print("AUTO_THREAD_ALIVE", first.IsAlive.ToString());
                     // finish: the watches stop (ABNORMAL_STOP) and the automatic one starts again (ABNORMAL_AGAIN)
-                    Click(screen, "btnManualTroubleWatchFinish");
-                    Pump(popups, 10000, () => Field<Thread>(parent, "m_ThreadTroubleAutomatic") != first);
-                    Thread again = Field<Thread>(parent, "m_ThreadTroubleAutomatic");
+                    Click(screen, "btnManual" + kind + "WatchFinish");
+                    Pump(popups, 10000, () => Field<Thread>(parent, "m_Thread" + kind + "Automatic") != first);
+                    Thread again = Field<Thread>(parent, "m_Thread" + kind + "Automatic");
                     Print("FIRST_AUTO_THREAD_ENDED", (!first.IsAlive).ToString());
                     Print("AUTO_THREAD_STARTED_AGAIN", (again != null && again != first && again.IsAlive).ToString());
                 }
                 else
                 {
-                    Click(screen, "btnManualTroubleWatch");
-                    Pump(popups, 60000, () => SupervisionFlg.THREAD_STATUS.END == SupervisionFlg.TroubleThreadStatus);
+                    Click(screen, "btnManual" + kind + "Watch");
+                    Pump(popups, 60000, () => SupervisionFlg.THREAD_STATUS.END == (bLine ? SupervisionFlg.LineThreadStatus : SupervisionFlg.TroubleThreadStatus));
                     // the end message comes through the message thread
-                    Pump(popups, 3000, () => popups.Any(x => x.Contains(MessageCommon.MsgOverWatchTroubleManualFinish)));
+                    Pump(popups, 3000, () => popups.Any(x => x.Contains(bLine ? MessageCommon.MsgOverWatchLineManualFinish : MessageCommon.MsgOverWatchTroubleManualFinish)));
                 }
-                Thread mail = Field<Thread>(parent, "m_ThreadMailTrouble");
+                Thread mail = Field<Thread>(parent, "m_ThreadMail" + kind);
                 Print("MAIL_SENT", (mail != null && mail.Join(30000)).ToString());
 
                 screen = (AbnormalOverwatch)parent.MdiChildren.Single();
-                BaseGrid grid = Field<BaseGrid>(screen, "grdTerminal");
+                BaseGrid grid = Field<BaseGrid>(screen, bLine ? "grdLine" : "grdTerminal");
                 for (int row = 2; row < grid.Rows.Count; row++)
                 {
-                    Print("ROW" + (row - 1), string.Join("|", Enumerable.Range(0, grid.Cols.Count).Select(col => Convert.ToString(grid[row, col]))));
+                    if (grid.Rows[row].Visible)
+                        Print("ROW" + (row - 1), string.Join("|", Enumerable.Range(0, grid.Cols.Count).Select(col => Convert.ToString(grid[row, col]))));
+                }
+                foreach (var result in parent.GetAbnormalList(bLine))
+                {
+                    Print("RESULT " + result.Key, result.Value.Success + "|" + result.Value.ResultType);
                 }
             }
             List<string> records = RecordLines(recordFile);
@@ -128,7 +140,8 @@ namespace ParentSteps
                             popups.Add(string.Empty);
                         }
                         popups[(int)form.Tag] = text[0].Text;
-                        if (text[0].Text.Contains(MessageCommon.MsgOverWatchTroubleManualFinish) || text[0].Text.Contains(MessageCommon.MsgOverWatchTroubleAutomaticFinish))
+                        if (new[] { MessageCommon.MsgOverWatchTroubleManualFinish, MessageCommon.MsgOverWatchTroubleAutomaticFinish, MessageCommon.MsgOverWatchLineManualFinish, MessageCommon.MsgOverWatchLineAutomaticFinish }
+                            .Any(x => text[0].Text.Contains(x)))
                         {
                             form.AcceptButton.PerformClick();
                         }
