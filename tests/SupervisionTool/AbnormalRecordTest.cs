@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
 using SupervisionTool.Displays;
+using Tests.Support;
 using Xunit;
+using static Tests.Support.ScreenRunner;
 
 namespace Tests.SupervisionTool
 {
@@ -119,61 +119,10 @@ namespace Tests.SupervisionTool
                 .Select(r => Enumerable.Range(0, grid.Cols.Count).Select(c => Convert.ToString(grid[r, c])).ToArray()).ToList();
         }
 
-        /// <summary>
-        /// Builds the screen on a UI thread of its own and runs the steps; the message boxes shown
-        /// meanwhile are answered OK and their texts returned.
-        /// </summary>
+        /// <summary>Runs the steps on a new screen (ScreenRunner.Run); returns the texts of the message boxes shown.</summary>
         private static List<string> RunScreen(Action<AbnormalRecord> steps)
         {
-            List<string> texts = new List<string>();
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
-                    using (AbnormalRecord screen = new AbnormalRecord())
-                    {
-                        // a timer of this thread ticks inside the box's modal loop (Mono's MessageBoxForm)
-                        HashSet<Form> answered = new HashSet<Form>();
-                        timer.Tick += (s, e) =>
-                        {
-                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                            {
-                                if (answered.Add(box))
-                                {
-                                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                                    box.DialogResult = DialogResult.OK;
-                                }
-                            }
-                        };
-                        timer.Start();
-                        steps(screen);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(60000), "screen thread did not end");
-            if (error != null)
-            {
-                throw new Exception("screen thread", error);
-            }
-            return texts;
-        }
-
-        private static T Field<T>(AbnormalRecord screen, string name) where T : class
-        {
-            return (T)typeof(AbnormalRecord).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
-        }
-
-        private static void Click(AbnormalRecord screen, string handler)
-        {
-            typeof(AbnormalRecord).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            return ScreenRunner.Run(() => new AbnormalRecord(), steps, 60000);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using LibIx.Commons;
 using LibIx.Security;
@@ -13,6 +12,7 @@ using SupervisionTool.Controls;
 using SupervisionTool.Displays;
 using Tests.Support;
 using Xunit;
+using static Tests.Support.ScreenRunner;
 
 namespace Tests.SupervisionTool
 {
@@ -116,7 +116,7 @@ namespace Tests.SupervisionTool
         /// <summary>The visible cells of each data row joined by '|', then the names of the hidden columns.</summary>
         private static List<string> GridRows(AddressCreate screen)
         {
-            SystemConfigGrid grid = (SystemConfigGrid)typeof(AddressCreate).GetField("grdAddress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+            SystemConfigGrid grid = Field<SystemConfigGrid>(screen, "grdAddress");
             List<int> visible = Enumerable.Range(0, grid.Cols.Count).Where(c => grid.Cols[c].Visible).ToList();
             List<string> rows = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed)
                 .Select(r => string.Join("|", visible.Select(c => Convert.ToString(grid[r, c])))).ToList();
@@ -124,52 +124,10 @@ namespace Tests.SupervisionTool
             return rows;
         }
 
-        /// <summary>
-        /// Builds the screen on a UI thread of its own and runs the steps; the message boxes shown
-        /// meanwhile are answered OK and their texts returned.
-        /// </summary>
+        /// <summary>Runs the steps on a new screen (ScreenRunner.Run); returns the texts of the message boxes shown.</summary>
         private static List<string> RunScreen(Action<AddressCreate> steps)
         {
-            List<string> texts = new List<string>();
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
-                    {
-                        HashSet<Form> answered = new HashSet<Form>();
-                        timer.Tick += (s, e) =>
-                        {
-                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                            {
-                                if (answered.Add(box))
-                                {
-                                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                                    box.DialogResult = DialogResult.OK;
-                                }
-                            }
-                        };
-                        timer.Start();
-                        using (AddressCreate screen = new AddressCreate(true, true, true))
-                        {
-                            steps(screen);
-                        }
-                    }
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "screen thread did not end");
-            if (error != null)
-            {
-                throw new Exception("screen thread", error);
-            }
-            return texts;
+            return ScreenRunner.Run(() => new AddressCreate(true, true, true), steps, 120000);
         }
     }
 }

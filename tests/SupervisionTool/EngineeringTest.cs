@@ -1,20 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
 using SupervisionTool.Displays;
 using Tests.Support;
 using Xunit;
+using static Tests.Support.ScreenRunner;
 using LanguageData = SupervisionTool.Commons.SSConstLanguage.LanguageData;
 
 namespace Tests.SupervisionTool
@@ -190,42 +186,10 @@ namespace Tests.SupervisionTool
             Text(eng, "txtSMTPManagerEmailAddr", "admin@example.com");
         }
 
-        /// <summary>
-        /// Builds the screen on a UI thread of its own and runs the steps; the message boxes shown
-        /// meanwhile are answered Yes/OK and their texts returned.
-        /// </summary>
+        /// <summary>Runs the steps on a new screen (ScreenRunner.Run); returns the texts of the message boxes shown.</summary>
         private static List<string> RunScreen(Action<Engineering> steps)
         {
-            List<string> texts = new List<string>();
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    using (MessageBoxAnswerer answerer = new MessageBoxAnswerer(texts))
-                    using (Engineering eng = new Engineering(true, true))
-                    {
-                        steps(eng);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "screen thread did not end");
-            if (error != null)
-            {
-                throw new Exception("screen thread", error);
-            }
-            return texts;
-        }
-
-        private static T Field<T>(Engineering eng, string name) where T : class
-        {
-            return (T)typeof(Engineering).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(eng);
+            return ScreenRunner.Run(() => new Engineering(true, true), steps, 120000);
         }
 
         private static void Text(Engineering eng, string name, string text)
@@ -243,84 +207,6 @@ namespace Tests.SupervisionTool
             ComboBox cmb = Field<ComboBox>(eng, name);
             cmb.SelectedValue = value;
             Assert.Equal(value, cmb.SelectedValue);
-        }
-
-        private static void Click(Engineering eng, string handler)
-        {
-            typeof(Engineering).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(eng, new object[] { null, EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Answers the message boxes (Mono's MessageBoxForm) of its thread: a timer of that thread
-        /// ticks inside the box's modal loop, keeps the text and closes the box with Yes.
-        /// </summary>
-        private sealed class MessageBoxAnswerer : IDisposable
-        {
-            private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 100 };
-            private readonly HashSet<Form> _answered = new HashSet<Form>();
-
-            public MessageBoxAnswerer(List<string> texts)
-            {
-                _timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        if (_answered.Add(box))
-                        {
-                            texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                            box.DialogResult = DialogResult.Yes;
-                        }
-                    }
-                };
-                _timer.Start();
-            }
-
-            public void Dispose()
-            {
-                _timer.Dispose();
-            }
-        }
-
-        /// <summary>Runs tools/smtp_server.py on a free loopback port for the length of a test.</summary>
-        private sealed class SmtpServer : IDisposable
-        {
-            private readonly Process _process;
-
-            public SmtpServer(string mode, string user, string password)
-            {
-                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                listener.Stop();
-                MailDir = Path.Combine(Path.GetTempPath(), "smtp_" + Path.GetRandomFileName());
-                string script = Path.Combine(TerminalStandIn.RepoRoot, "tools", "smtp_server.py");
-                _process = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
-                    $"\"{script}\" --port {Port} --mode {mode} --user {user} --password {password} --maildir \"{MailDir}\"")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                });
-                _process.ErrorDataReceived += (s, e) => { };
-                _process.BeginErrorReadLine();
-                var ready = _process.StandardOutput.ReadLineAsync();
-                Assert.True(ready.Wait(60000) && ready.Result == "ready", "SMTP server did not start");
-            }
-
-            public int Port { get; }
-
-            /// <summary>The folder the server saves each received mail in.</summary>
-            public string MailDir { get; }
-
-            public void Dispose()
-            {
-                if (!_process.HasExited)
-                {
-                    _process.Kill();
-                    _process.WaitForExit(5000);
-                }
-                Directory.Delete(MailDir, true);
-            }
         }
     }
 }

@@ -1,9 +1,5 @@
-using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
-using System.Linq;
-using System.Text;
+using Tests.Support;
 using Xunit;
 
 namespace Tests.SupervisionTool
@@ -16,26 +12,7 @@ namespace Tests.SupervisionTool
     {
         private static Dictionary<string, string> _RunParentSteps(string step)
         {
-            string workDir = Path.Combine(Path.GetTempPath(), "parent_" + Path.GetRandomFileName());
-            Directory.CreateDirectory(workDir);
-            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ParentSteps.exe") + "\" " + step)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                StandardOutputEncoding = Encoding.UTF8,
-                WorkingDirectory = workDir,
-            };
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            info.EnvironmentVariables["LANG"] = "C";
-            info.EnvironmentVariables.Remove("LC_ALL");
-            using (Process process = Process.Start(info))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(60000));
-                Assert.True(process.ExitCode == 0, "ParentSteps exit code " + process.ExitCode + ": " + output);
-                return output.Split('\n').Select(x => x.TrimEnd('\r')).Where(x => x.Contains("="))
-                    .ToDictionary(x => x.Substring(0, x.IndexOf('=')), x => x.Substring(x.IndexOf('=') + 1));
-            }
+            return ParentStepsProcess.Run(step, "C", 60000, null);
         }
 
         [Fact]

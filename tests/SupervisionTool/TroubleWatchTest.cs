@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Xml.Linq;
 using Tests.Support;
 using Xunit;
 
@@ -21,8 +19,6 @@ namespace Tests.SupervisionTool
     /// </summary>
     public class TroubleWatchTest
     {
-        private static readonly string _BaseDir = AppDomain.CurrentDomain.BaseDirectory;
-
         /// <summary>The SFTP account of the log download (made by the setup: useradd, chpasswd).</summary>
         private const string FTP_USER = "termlog";
         private const string FTP_PASSWORD = "termlogpass";
@@ -45,41 +41,13 @@ namespace Tests.SupervisionTool
 
         internal static string _Caption(string keyName)
         {
-            return XDocument.Load(Path.Combine(_BaseDir, "Config", "ConfigMemberCaption_ENG.XML")).Descendants()
-                .First(x => (string)x.Attribute("KEYNAME") == keyName).Attribute("TEXT").Value;
+            return ParentStepsProcess.Caption("ConfigMemberCaption_ENG.XML", keyName);
         }
 
-        /// <summary>Runs ParentSteps.exe STEP BOOK SMTP_PORT in an empty working folder; its KEY=VALUE lines.</summary>
+        /// <summary>Runs ParentSteps.exe STEP book.txt SMTP_PORT with the address book BOOK; its KEY=VALUE lines.</summary>
         internal static Dictionary<string, string> _RunWatchSteps(string step, string book, int smtpPort)
         {
-            string workDir = Path.Combine(Path.GetTempPath(), "watch_" + Path.GetRandomFileName());
-            Directory.CreateDirectory(workDir);
-            File.WriteAllText(Path.Combine(workDir, "book.txt"), book);
-            var info = new ProcessStartInfo("mono", $"\"{Path.Combine(_BaseDir, "ParentSteps.exe")}\" {step} book.txt {smtpPort}")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                StandardOutputEncoding = Encoding.UTF8,
-                WorkingDirectory = workDir,
-            };
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            info.EnvironmentVariables["LANG"] = "C";
-            info.EnvironmentVariables.Remove("LC_ALL");
-            try
-            {
-                using (Process process = Process.Start(info))
-                {
-                    string output = process.StandardOutput.ReadToEnd();
-                    Assert.True(process.WaitForExit(120000));
-                    Assert.True(process.ExitCode == 0, "ParentSteps exit code " + process.ExitCode + ": " + output);
-                    return output.Split('\n').Select(x => x.TrimEnd('\r')).Where(x => x.Contains("="))
-                        .ToDictionary(x => x.Substring(0, x.IndexOf('=')), x => x.Substring(x.IndexOf('=') + 1));
-                }
-            }
-            finally
-            {
-                Directory.Delete(workDir, true);
-            }
+            return ParentStepsProcess.Run(step + " book.txt " + smtpPort, "C", 120000, book);
         }
 
         /// <summary>A record line without its time.</summary>
@@ -223,47 +191,6 @@ namespace Tests.SupervisionTool
                 Assert.Equal(_Record(values, 1), _Record(values, 2));
                 Assert.Contains(_Caption("MSG_OVER_WATCH_TROUBLE_AUTOMATIC_FINISH"), values["POPUP1"]);
                 Assert.True(Directory.GetFiles(smtp.MailDir, "*.eml").Length >= 2);
-            }
-        }
-
-        /// <summary>Runs tools/smtp_server.py (plain, no authentication needed) on a free loopback port.</summary>
-        internal sealed class SmtpServer : IDisposable
-        {
-            private readonly Process _process;
-
-            public SmtpServer()
-            {
-                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                listener.Stop();
-                MailDir = Path.Combine(Path.GetTempPath(), "smtp_" + Path.GetRandomFileName());
-                string script = Path.Combine(TerminalStandIn.RepoRoot, "tools", "smtp_server.py");
-                _process = Process.Start(new ProcessStartInfo(File.Exists("/usr/bin/python3") ? "/usr/bin/python3" : "python3",
-                    $"\"{script}\" --port {Port} --mode plain --user smtpuser --password smtppass --maildir \"{MailDir}\"")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                });
-                _process.ErrorDataReceived += (s, e) => { };
-                _process.BeginErrorReadLine();
-                var ready = _process.StandardOutput.ReadLineAsync();
-                Assert.True(ready.Wait(60000) && ready.Result == "ready", "SMTP server did not start");
-            }
-
-            public int Port { get; }
-
-            public string MailDir { get; }
-
-            public void Dispose()
-            {
-                if (!_process.HasExited)
-                {
-                    _process.Kill();
-                    _process.WaitForExit(5000);
-                }
-                Directory.Delete(MailDir, true);
             }
         }
     }

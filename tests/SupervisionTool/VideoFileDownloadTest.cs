@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using SupervisionTool.Commons;
@@ -10,6 +8,7 @@ using SupervisionTool.ConfigFiles;
 using SupervisionTool.Displays;
 using Tests.Support;
 using Xunit;
+using static Tests.Support.ScreenRunner;
 using LanguageData = SupervisionTool.Commons.SSConstLanguage.LanguageData;
 
 namespace Tests.SupervisionTool
@@ -156,60 +155,10 @@ namespace Tests.SupervisionTool
                 .ToArray();
         }
 
-        /// <summary>
-        /// Builds the screen on a UI thread of its own and runs the steps; the message boxes shown
-        /// meanwhile are answered OK and their texts returned.
-        /// </summary>
+        /// <summary>Runs the steps on a new screen (ScreenRunner.Run); returns the texts of the message boxes shown.</summary>
         private static List<string> RunScreen(Action<VideoFileDownload> steps)
         {
-            List<string> texts = new List<string>();
-            Exception error = null;
-            Thread thread = new Thread(() =>
-            {
-                try
-                {
-                    using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
-                    using (VideoFileDownload screen = new VideoFileDownload())
-                    {
-                        HashSet<Form> answered = new HashSet<Form>();
-                        timer.Tick += (s, e) =>
-                        {
-                            foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
-                            {
-                                if (answered.Add(box))
-                                {
-                                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                                    box.DialogResult = DialogResult.OK;
-                                }
-                            }
-                        };
-                        timer.Start();
-                        steps(screen);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000), "screen thread did not end");
-            if (error != null)
-            {
-                throw new Exception("screen thread", error);
-            }
-            return texts;
-        }
-
-        private static T Field<T>(VideoFileDownload screen, string name) where T : class
-        {
-            return (T)typeof(VideoFileDownload).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
-        }
-
-        private static void Click(VideoFileDownload screen, string handler)
-        {
-            typeof(VideoFileDownload).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            return ScreenRunner.Run(() => new VideoFileDownload(), steps, 120000);
         }
     }
 }

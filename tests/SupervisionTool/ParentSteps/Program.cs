@@ -12,13 +12,14 @@ using SupervisionTool.Commons;
 using SupervisionTool.ConfigFiles;
 using SupervisionTool.Dialogs;
 using SupervisionTool.Displays;
+using SupervisionTool.Transmissions;
 
 namespace ParentSteps
 {
     /// <summary>
-    /// Runs one step (start, login, settings, language) through the program's classes after the start
-    /// steps of Program.Main (without the calendar setup and the single-instance mutex), and prints what
-    /// it saw as KEY=VALUE lines. Message boxes are closed as they appear; their text is printed.
+    /// Runs one step (load, start, login, settings, language, or a watch step) through the program's classes
+    /// after the start steps of Program.Main (without the calendar setup and the single-instance mutex), and
+    /// prints what it saw as KEY=VALUE lines. Message boxes are closed as they appear; their text is printed.
     /// </summary>
     internal static class Program
     {
@@ -32,6 +33,7 @@ namespace ParentSteps
                 return 1;
             switch (args[0])
             {
+                case "load": StepLoad(); break;
                 case "start": StepStart(); break;
                 case "login": StepLogin(); break;
                 case "settings": StepSettings(); break;
@@ -68,7 +70,31 @@ namespace ParentSteps
             if (!SSCommon.IsLoadFileSystemData())
                 return false;
             LanguageCommon.ChangeLanguage(null);
+            if (!string.IsNullOrEmpty(SSCommon.g_LoadSystemDirectry))
+                SSCommon.DeteleHistoryFile(DateTime.Now.AddMonths(MainDataList.SupervisionReadOnly.iPreviousFileDeletionMonth * -1));
+            TermCommunicationOutputLog.GetRequiredCommandInfo(typeof(TransConst));
             return SSCommon.IsExistsAddressFiles();
+        }
+
+        /// <summary>What the start steps loaded, after what the main window loads (Parent.cs:262-264).</summary>
+        private static void StepLoad()
+        {
+            SSCommon.IsDeviceTypeSettingFileLoad();
+            SSCommon.IsInputStyleFileLoad();
+            SSCommon.IsComboBoxItemsFileLoad();
+            Print("SYSTEM_LANGUAGE", s_LanguageCode);
+            Print("DISPLAY_LANGUAGE", LanguageCommon.g_DisplayLanguage);
+            Print("CMN_MESSAGE_CAPTION", SSConstLanguage.LanguageData.CmnMessageCaption);
+            Print("DLG_TITLE_LOGIN", SSConstLanguage.LanguageData.DlgTitleLogin);
+            Print("GRID_CAPTION_PROGRAM", TransConst.g_dicTermInfoMessage[(ushort)TransConst.Terminal.Program1]);
+            Print("TCP_PORT_NUMBER_SS", MainDataList.SupervisionReadOnly.iTCPPortNumber_SS.ToString());
+            Print("SYSTEM_NAME", MainDataList.SystemData.SystemName);
+            Print("SYSTEM_FOLDER_EXISTS", Directory.Exists(SSCommon.g_LoadSystemDirectry).ToString());
+            Print("TERMINALS", MainDataList.TerminalList.Count.ToString());
+            Print("DEVICE_TYPE_1", MainDataList.DeviceTypes["1"].TypeName);
+            Print("INPUT_STYLE_FU_SMTP_PORT_NO", MainDataList.InputStyle["FU_SMTP_PORT_NO"].MaxInput.ToString());
+            Print("TRANS_METHOD", string.Join(",", SSConstLanguage.ComboBoxItems.SysSettingTransMethod));
+            Print("USER_LIST_HEADER_STYLE", File.Exists(SSCommon.g_ProgramDataPath + @"\Config" + SSCommon.g_FileHeaderStyleList).ToString());
         }
 
         /// <summary>The main window as Program.Main builds it (not shown: showing it opens the login).</summary>
