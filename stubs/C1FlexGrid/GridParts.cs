@@ -136,48 +136,59 @@ namespace C1.Win.C1FlexGrid
     }
 
     /// <summary>
-    /// One grid row; it holds the cells of the row.
+    /// What a row and a column have alike: visibility, merging and an own style.
     /// </summary>
-    public class Row
+    public abstract class RowCol
     {
-        private readonly C1FlexGrid m_Grid;
+        protected readonly C1FlexGrid m_Grid;
         private bool m_Visible = true;
-        internal readonly Dictionary<int, Cell> Cells = new Dictionary<int, Cell>();
-        internal CellStyle Style;
+        internal CellStyle OwnStyle;
         internal bool Merge;
 
-        internal Row(C1FlexGrid grid)
+        internal RowCol(C1FlexGrid grid)
         {
             m_Grid = grid;
         }
 
-        /// <summary>The row's style, created if it has none.</summary>
+        /// <summary>The own style, created if there is none.</summary>
         public CellStyle StyleNew
         {
             get
             {
-                if (Style == null) Style = new CellStyle(m_Grid);
-                return Style;
+                if (OwnStyle == null) OwnStyle = new CellStyle(m_Grid);
+                return OwnStyle;
             }
         }
 
-        /// <summary>False hides the row (it still counts).</summary>
+        /// <summary>False hides the row or column (it still counts).</summary>
         public bool Visible
         {
             get { return m_Visible; }
             set { m_Visible = value; m_Grid.Changed(); }
         }
 
-        /// <summary>True lets equal neighbouring cells of this row merge.</summary>
+        /// <summary>True lets equal neighbouring cells merge.</summary>
         public bool AllowMerging
         {
             set { Merge = value; m_Grid.Invalidate(); }
         }
 
-        /// <summary>Text placement of the row's cells.</summary>
+        /// <summary>Text placement of the cells.</summary>
         public TextAlignEnum TextAlign
         {
             set { StyleNew.TextAlign = value; }
+        }
+    }
+
+    /// <summary>
+    /// One grid row; it holds the cells of the row.
+    /// </summary>
+    public class Row : RowCol
+    {
+        internal readonly Dictionary<int, Cell> Cells = new Dictionary<int, Cell>();
+
+        internal Row(C1FlexGrid grid) : base(grid)
+        {
         }
 
         /// <summary>
@@ -251,17 +262,12 @@ namespace C1.Win.C1FlexGrid
     /// <summary>
     /// One grid column; its data settings live in its style.
     /// </summary>
-    public class Column
+    public class Column : RowCol
     {
-        private readonly C1FlexGrid m_Grid;
         private int m_Width = 75;
-        private bool m_Visible = true;
-        private CellStyle m_Style;
-        internal bool Merge;
 
-        internal Column(C1FlexGrid grid)
+        internal Column(C1FlexGrid grid) : base(grid)
         {
-            m_Grid = grid;
         }
 
         /// <summary>Name used to find the column (Cols[name]).</summary>
@@ -280,61 +286,32 @@ namespace C1.Win.C1FlexGrid
             set { m_Width = value; m_Grid.Changed(); }
         }
 
-        /// <summary>False hides the column (it still counts).</summary>
-        public bool Visible
-        {
-            get { return m_Visible; }
-            set { m_Visible = value; m_Grid.Changed(); }
-        }
-
-        /// <summary>True lets equal cells of this column merge downwards.</summary>
-        public bool AllowMerging
-        {
-            set { Merge = value; m_Grid.Invalidate(); }
-        }
-
-        /// <summary>Text placement of the column's cells.</summary>
-        public TextAlignEnum TextAlign
-        {
-            set { StyleNew.TextAlign = value; }
-        }
-
         /// <summary>Type of the column's values (bool: check boxes).</summary>
         public Type DataType
         {
-            get { return m_Style == null ? null : m_Style.DataType; }
+            get { return OwnStyle == null ? null : OwnStyle.DataType; }
             set { StyleNew.DataType = value; }
         }
 
         /// <summary>Key-to-text map of the column (edited with a ComboBox).</summary>
         public IDictionary DataMap
         {
-            get { return m_Style == null ? null : m_Style.DataMap; }
+            get { return OwnStyle == null ? null : OwnStyle.DataMap; }
             set { StyleNew.DataMap = value; }
         }
 
         /// <summary>Control used to edit the column instead of the built-in editor.</summary>
         public Control Editor
         {
-            get { return m_Style == null ? null : m_Style.Editor; }
+            get { return OwnStyle == null ? null : OwnStyle.Editor; }
             set { StyleNew.Editor = value; }
         }
 
         /// <summary>The column's own style (null if none).</summary>
         public CellStyle Style
         {
-            get { return m_Style; }
-            set { m_Style = value; m_Grid.Invalidate(); }
-        }
-
-        /// <summary>The column's style, created if it has none.</summary>
-        public CellStyle StyleNew
-        {
-            get
-            {
-                if (m_Style == null) m_Style = new CellStyle(m_Grid);
-                return m_Style;
-            }
+            get { return OwnStyle; }
+            set { OwnStyle = value; m_Grid.Invalidate(); }
         }
 
         /// <summary>The column's style completed with the grid's normal style.</summary>
@@ -343,7 +320,7 @@ namespace C1.Win.C1FlexGrid
             get
             {
                 CellStyle s = new CellStyle(null);
-                s.Fill(m_Style);
+                s.Fill(OwnStyle);
                 s.Fill(m_Grid.Styles.Normal);
                 return s;
             }
