@@ -10,6 +10,9 @@ if [ -z "${DISPLAY:-}" ]; then
     export DISPLAY=:5
 fi
 sh tools/sftp_setup.sh
+# The sample address book's stopped terminal (198.51.100.4, a documentation range) answers neither ping nor TCP
+# on a site; a network that answers TCP for any outside address would, so the range gets no route here.
+ip route replace unreachable 198.51.100.0/24 2>/dev/null
 python3 stubs/terminal/terminal.py stubs/terminal/terminals.json >/tmp/terminal.log 2>&1 & pids="$pids $!"
 /usr/bin/python3 tools/smtp_server.py --port 2525 --mode plain --user smtpuser --password smtppass --maildir /tmp/mail >/tmp/smtp.log 2>&1 & pids="$pids $!"
 sleep 2

@@ -11,7 +11,8 @@
 #   "trouble_id", "trouble_password": optional; checked for 0x0018 when present.
 #   "terminals": list of
 #     "address"            127.0.0.x, one per terminal (TCP ports and HTTPS 443 are bound there)
-#     "stopped"            true: nothing listens on the address
+#     "stopped"            true: nothing listens on the address (for a terminal that answers no ping either,
+#                          an address of a documentation range, such as 198.51.100.4)
 #     "admin_id", "admin_password"  checked for every command but 0x0018 and for the CGI (when present)
 #     "command_results"    {"0x0029": 1, ...} result code per request command (default 0)
 #     "warnings"           IP list for the 0x010E reply (empty: flag 00)

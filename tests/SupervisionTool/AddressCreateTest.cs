@@ -30,6 +30,7 @@ namespace Tests.SupervisionTool
         public AddressCreateTest()
         {
             SupervisionToolStatics.UseBuildOutput();
+            Assert.True(SSCommon.LoadSupervisionReadOnlyFile());
             _systemDir = Path.Combine(_dataDir, "SystemData", "SiteA");
             Directory.CreateDirectory(_systemDir);
             Directory.CreateDirectory(Path.Combine(_dataDir, "Config"));
@@ -67,7 +68,7 @@ namespace Tests.SupervisionTool
 
             Assert.Equal(new[] { MessageCommon.MsgConfAddressImport }, boxes);
             Assert.Equal(new[] { "0001", "0002", "0003" }, MainDataList.TerminalList.Keys);
-            Assert.Equal(new[] { "127.0.0.2", "127.0.0.3", "127.0.0.4" }, MainDataList.TerminalList.Values.Select(x => x.TerminalData["NE_IPV4_SRC_ADDR"]));
+            Assert.Equal(new[] { "127.0.0.2", "127.0.0.3", "198.51.100.4" }, MainDataList.TerminalList.Values.Select(x => x.TerminalData["NE_IPV4_SRC_ADDR"]));
             Assert.All(MainDataList.TerminalList.Values, x => Assert.Equal("admin", x.TerminalData["BI_ADMIN_PASS"]));
             Assert.Equal(new[] { "1", "4", "3" }, MainDataList.TerminalList.Values.Select(x => x.TerminalData["BI_DEVICE_TYPE"]));
 
@@ -86,11 +87,11 @@ namespace Tests.SupervisionTool
             MainDataList.TerminalList.Clear();
             Assert.True(SSCommon.IsExistsAddressFiles());
             RunScreen(screen => shown = GridRows(screen));
-            Assert.Equal("3|0003|Garage door|Garage|3|1|127.0.0.4||admin|admin|2|201", shown[2]);
+            Assert.Equal("3|0003|Garage door|Garage|3|1|198.51.100.4||admin|admin|2|201", shown[2]);
         }
 
         [Fact]
-        public void ImportWrongField_IsRefusedAndKeepsTheAddressBook()
+        public void ImportWrongFieldOrTitle_IsRefusedAndKeepsTheAddressBook()
         {
             RunScreen(screen => Assert.True(Import(screen, _sample)));
             string encFile = Path.Combine(_systemDir, "IXGSettingAddressList_ENC.txt");
@@ -99,9 +100,16 @@ namespace Tests.SupervisionTool
             // second terminal: device type "A" (Numeric expected)
             string wrong = Path.Combine(_dataDir, "wrong.txt");
             File.WriteAllLines(wrong, File.ReadAllLines(_sample).Select(x => x.Replace("Entrance&&&4&&&", "Entrance&&&A&&&")));
-            List<string> boxes = RunScreen(screen => Assert.False(Import(screen, wrong)));
+            // right fields under another title line than ADDRESS_FILE_TITLE
+            string otherTitle = Path.Combine(_dataDir, "title.txt");
+            File.WriteAllLines(otherTitle, new[] { "AddressList" }.Concat(File.ReadAllLines(_sample).Skip(1).Select(x => x.Replace("Entrance&&&4&&&", "Entrance&&&2&&&"))));
+            List<string> boxes = RunScreen(screen =>
+            {
+                Assert.False(Import(screen, wrong));
+                Assert.False(Import(screen, otherTitle));
+            });
 
-            Assert.Equal(new[] { MessageCommon.MsgErrAddressImport }, boxes);
+            Assert.Equal(new[] { MessageCommon.MsgErrAddressImport, MessageCommon.MsgErrAddressImport }, boxes);
             Assert.Equal(before, File.ReadAllBytes(encFile));
             Assert.False(File.Exists(Path.Combine(_systemDir, "IXGSettingAddressList.txt")));
             Assert.Equal(new[] { "0001", "0002", "0003" }, MainDataList.TerminalList.Keys);

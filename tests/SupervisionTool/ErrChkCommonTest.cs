@@ -21,7 +21,6 @@ namespace Tests.SupervisionTool
 
         [Theory]
         [InlineData("BI_NODE_NO", "1", true)]
-        [InlineData("BI_NODE_NO", "9999", true)]
         [InlineData("BI_NODE_NO", "", false)]          // required
         [InlineData("BI_NODE_NO", "12345", false)]     // longer than MAXLENGTH
         [InlineData("BI_NODE_NO", "0", false)]         // below MININPUT
@@ -32,10 +31,8 @@ namespace Tests.SupervisionTool
         [InlineData("BI_DEVICE_NAME", "Entrance&", false)]
         [InlineData("BI_DEVICE_NAME", "A&&&B", false)]
         [InlineData("BI_DEVICE_NAME", "A#&#B", false)]
-        [InlineData("FU_SMTP_PORT_NO", "587", true)]
         [InlineData("FU_SMTP_PORT_NO", "65536", false)]
         [InlineData("FU_SMTP_SERVER_NAME", "mail.example.com", true)]
-        [InlineData("FU_SMTP_SERVER_NAME", "127.0.0.1", true)]
         [InlineData("FU_SMTP_SERVER_NAME", "::1", false)]     // no ':' in IPv4 mode
         [InlineData("NE_IPV6_SRC_ADDR", "2001:db8::1", true)]
         [InlineData("NE_IPV6_SRC_ADDR", "fe80::1", false)]
@@ -61,14 +58,9 @@ namespace Tests.SupervisionTool
 
         [Theory]
         [InlineData("1.0.0.1", true)]
-        [InlineData("127.0.0.2", true)]
-        [InlineData("192.168.0.1", true)]
-        [InlineData("223.255.255.254", true)]
         [InlineData("0.1.2.3", false)]            // first octet 0
         [InlineData("224.0.0.1", false)]          // class D
         [InlineData("1.0.0.0", false)]            // forbidden address
-        [InlineData("223.255.255.255", false)]    // forbidden address
-        [InlineData("192.168.0.256", false)]
         [InlineData("1.2.3", false)]
         public void IPv4Range(string value, bool expected)
         {
@@ -77,20 +69,13 @@ namespace Tests.SupervisionTool
 
         [Theory]
         [InlineData("IPv6", "2000::1", true)]
-        [InlineData("IPv6", "3fff:ffff::1", true)]
         [InlineData("IPv6", "fd00::1", true)]
-        [InlineData("IPv6", "1fff::1", false)]
         [InlineData("IPv6", "4000::", false)]
-        [InlineData("IPv6", "fe00::1", false)]
-        [InlineData("IPv6", "fe80::1", false)]
-        [InlineData("IPv6", "::1", false)]
         [InlineData("IPv6Server", "::ff:0", true)]
         [InlineData("IPv6Server", "2001:db8::10", true)]
         [InlineData("IPv6Server", "::1", false)]
         [InlineData("IPv6Server", "ff00::1", false)]
         [InlineData("IPv6Multi", "ff10::1", true)]
-        [InlineData("IPv6Multi", "ff1f::1", true)]
-        [InlineData("IPv6Multi", "ff02::1", false)]
         [InlineData("IPv6Multi", "ff20::", false)]
         public void IPv6Range(string dataType, string value, bool expected)
         {

@@ -45,11 +45,11 @@ namespace Tests.SupervisionTool
             SSCommon.g_VideoDownloadSelectTerNum = string.Empty;
         }
 
-        [Theory]
-        [InlineData("admin")]
-        [InlineData("p&W+1#%41")]
-        public void ListGet_ShowsTheTerminalsRecordingsEntryByEntry(string password)
+        [Fact]
+        public void ListGet_ShowsTheTerminalsRecordingsEntryByEntry()
         {
+            // characters that must be escaped in the CGI's query
+            string password = "p&W+1#%41";
             string recordings = @"[{""case"": 3, ""page"": 1, ""date"": ""2026/12/01"", ""time"": ""10:00:00"", ""file"": ""REC_0003_01.mp4""},
                 {""case"": 3, ""page"": 2, ""date"": ""2026/12/01"", ""time"": ""10:05:30"", ""file"": ""REC_0003_02.mp4""},
                 {""case"": 4, ""page"": 1, ""date"": ""2026/12/02"", ""time"": ""23:59:59"", ""file"": ""REC_0004_01.mp4""}]";

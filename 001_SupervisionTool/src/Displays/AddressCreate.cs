@@ -128,7 +128,7 @@ namespace SupervisionTool.Displays
         }
 
         /// <summary>
-        /// アドレス帳（1行目はヘッダ、以降 &amp;&amp;&amp; 区切り、パスワードは平文）の全項目を検査し、正しければ
+        /// アドレス帳（1行目はタイトル ADDRESS_FILE_TITLE、以降 &amp;&amp;&amp; 区切り、パスワードは平文）の全項目を検査し、正しければ
         /// システムフォルダに IXGSettingAddressList.txt として置いて暗号化し、読み込んで一覧に表示する。
         /// 誤った項目があればメッセージを表示し、何も保存しない。
         /// </summary>
@@ -146,8 +146,15 @@ namespace SupervisionTool.Displays
                     return false;
                 }
 
+                string[] lines = File.ReadAllLines(strFilePath, SSCommon.g_FileFormatEncoding);
+                if (lines.FirstOrDefault() != MainDataList.SupervisionReadOnly.strAddressFileTitle)
+                {
+                    SSCommon.WriteLog("Error::AddressCreate::" + MethodBase.GetCurrentMethod().Name + "::Title=[" + lines.FirstOrDefault() + "]");
+                    SSCommon.MessageError(MessageCommon.MsgErrAddressImport);
+                    return false;
+                }
                 ErrChkCommon errChk = new ErrChkCommon();
-                foreach (string line in File.ReadAllLines(strFilePath, SSCommon.g_FileFormatEncoding).Skip(1))
+                foreach (string line in lines.Skip(1))
                 {
                     if (string.IsNullOrWhiteSpace(line))
                     {

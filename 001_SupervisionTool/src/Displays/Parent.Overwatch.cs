@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -238,15 +239,14 @@ namespace SupervisionTool.Displays
                     thread.Join();
                 }
 
-                bool bResult = 0 == (bLine ? SupervisionFlg.LineAbnormalTermCount : SupervisionFlg.TroubleAbnormalTermCount);
+                // 異常の端末があれば、その端末のスレッドが false にしている
+                bool bResult = bLine ? SupervisionFlg.blnLineOverWatchResult : SupervisionFlg.blnTroubleOverWatchResult;
                 if (bLine)
                 {
-                    SupervisionFlg.blnLineOverWatchResult = bResult;
                     SupervisionFlg.LineWatchEndDateTime = DateTime.Now;
                 }
                 else
                 {
-                    SupervisionFlg.blnTroubleOverWatchResult = bResult;
                     SupervisionFlg.TroubleWatchEndDateTime = DateTime.Now;
                 }
                 SendResultMail(bLine, bResult, !IsStopRequest(bLine));
@@ -329,8 +329,8 @@ namespace SupervisionTool.Displays
         }
 
         /// <summary>
-        /// 回線故障監視用、一端末毎の確認スレッド処理：機器障害監視と同じ要求（NetworkCommon.ConfirmTcpTroubleAbnormal）を送り、
-        /// 応答があれば回線正常、届かなければ回線異常（結果種別 c）とする。結果を LineAbnormalList に入れ、記録ファイル
+        /// 回線故障監視用、一端末毎の確認スレッド処理：Ping（IsPingAnswered）を送り、
+        /// 応答があれば回線正常、無ければ回線異常（結果種別 c）とする。結果を LineAbnormalList に入れ、記録ファイル
         /// （LineLog）に1行（機器障害監視と同じ13項目）書き、異常は溜めてメールにし、ポップアップ・一覧の表示を知らせる。
         /// </summary>
         /// <param name="state">回線故障監視対象端末番号</param>
@@ -345,7 +345,7 @@ namespace SupervisionTool.Displays
                 bool bIPv4 = SSConst.VALUE_IPV4 == MainDataList.SystemData.Transmission;
                 terminalData.IPAddress = data[bIPv4 ? "NE_IPV4_SRC_ADDR" : "NE_IPV6_SRC_ADDR"];
                 // 通信方式の IP を使わない端末には送らない（機器障害監視と同じく通信不可）
-                terminalData.Success = (bIPv4 ? "2" : "1") != data["NE_IP_VERSION"] && IsLineAnswered(terminalData.IPAddress, data["BI_DEVICE_TYPE"], strNodeNo);
+                terminalData.Success = (bIPv4 ? "2" : "1") != data["NE_IP_VERSION"] && IsPingAnswered(terminalData.IPAddress);
                 terminalData.ResultType = terminalData.Success ? string.Empty : SSConst.ABNORMAL_WATCH_COMMUNICATIONFAILURE;
                 string strRecord = string.Join(SSConst.SEPARATOR_DATA, SSCommon.GetMsgDateTimeStringJpn(DateTime.Now),
                     SupervisionFlg.LineThreadType ? SSConst.ABNORMAL_WATCH_AUTOMATIC : SSConst.ABNORMAL_WATCH_WATCH_MANUAL, strNodeNo, strTerminalName,
@@ -361,6 +361,7 @@ namespace SupervisionTool.Displays
                     SupervisionFlg.LineWatchFinishCount++;
                     if (!terminalData.Success)
                     {
+                        SupervisionFlg.blnLineOverWatchResult = false;
                         SupervisionFlg.LineAbnormalTermCount++;
                         if (g_sLineOverwatchThreadData.bMailSend)
                         {
@@ -398,26 +399,26 @@ namespace SupervisionTool.Displays
         }
 
         /// <summary>
-        /// 端末の回線の確認：機器障害監視と同じ要求（製品コード "0" は警報確認 0x000E、"1"/"2" は故障確認結果 0x0018）を
-        /// 最大 TCP_CONNECT_RETRY_COUNT 回送り、応答が来れば true（対象外の機器は false）
+        /// 端末の回線の確認：Ping を最大 LINE_WATCH_PING_RETRY_COUNT 回（1回 LINE_WATCH_PING_TIMEOUT ミリ秒）送り、応答が来れば true
+        /// （経路が無い時などの送信エラーは応答なしと同じ）
         /// </summary>
-        private static bool IsLineAnswered(string strIpAddress, string strTerminalType, string strNodeNo)
+        private static bool IsPingAnswered(string strIpAddress)
         {
-            string strProductCode = MainDataList.DeviceTypes[strTerminalType].ProductCode;
-            if ("0" != strProductCode && "1" != strProductCode && "2" != strProductCode)
+            using (Ping ping = new Ping())
             {
-                return false;
-            }
-            NetworkCommon commons = new NetworkCommon();
-            bool bWarning = "0" == strProductCode;
-            byte[] bytConfirmMessage = bWarning ? commons.CreateWarningConfMsg(strNodeNo) : commons.CreateBreakdownConfirmResultMsg(strNodeNo);
-            for (int i = 0; i < MainDataList.SupervisionReadOnly.iTcpConnectRetryCount; i++)
-            {
-                string[] strResult = new string[0];
-                if (0 == commons.ConfirmTcpTroubleAbnormal(strIpAddress, bytConfirmMessage,
-                    bWarning ? TransConst.MessageType.WarningConfirm : TransConst.MessageType.BreakdownConfirmResult, ref strResult, i) && 0 < strResult.Length)
+                for (int i = 0; i < MainDataList.SupervisionReadOnly.iLineWatchPingRetryCount; i++)
                 {
-                    return true;
+                    try
+                    {
+                        if (IPStatus.Success == ping.Send(strIpAddress, MainDataList.SupervisionReadOnly.iLineWatchPingTimeout).Status)
+                        {
+                            return true;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        SSCommon.WriteLog("Error::Parent::" + MethodBase.GetCurrentMethod().Name + "::IPAddress=[" + strIpAddress + "] " + ex.Message);
+                    }
                 }
             }
             return false;

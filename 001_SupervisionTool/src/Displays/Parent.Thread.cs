@@ -693,6 +693,10 @@ namespace SupervisionTool.Displays
                 // and the log write across all per-terminal threads.
                 lock (m_lockAddTroubleDataObject)
                 {
+                    if (!terminalData.Success)
+                    {
+                        SupervisionFlg.blnTroubleOverWatchResult = false;
+                    }
                     // 異常メール送信の場合
                     if (!terminalData.Success &&
                         g_sTroubleOverwatchThreadData.bMailSend)
@@ -716,8 +720,8 @@ namespace SupervisionTool.Displays
                         {
                             SMTPCommon sMailTransmit = new SMTPCommon(g_sTroubleOverwatchThreadData);
 
-                            // ヘッダー文取得（異常端末のメールなので結果は異常）
-                            string strMailBody = SSCommon.CreateMailHeaderMsg(false, SSCommon.GetDateTimeString(SupervisionFlg.TroubleWatchStartDateTime), false);
+                            // ヘッダー文取得
+                            string strMailBody = SSCommon.CreateMailHeaderMsg(false, SSCommon.GetDateTimeString(SupervisionFlg.TroubleWatchStartDateTime), SupervisionFlg.blnTroubleOverWatchResult);
                             // メール本文にターミナルの異常情報を追加する。
                             strMailBody += SSCommon.StreamFileRead(fileFullName);
 

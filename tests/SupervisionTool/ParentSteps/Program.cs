@@ -17,7 +17,7 @@ using SupervisionTool.Transmissions;
 namespace ParentSteps
 {
     /// <summary>
-    /// Runs one step (load, start, login, settings, language, or a watch step) through the program's classes
+    /// Runs one step (start, login, settings, language, or a watch step) through the program's classes
     /// after the start steps of Program.Main (without the calendar setup and the single-instance mutex), and
     /// prints what it saw as KEY=VALUE lines. Message boxes are closed as they appear; their text is printed.
     /// </summary>
@@ -33,21 +33,19 @@ namespace ParentSteps
                 return 1;
             switch (args[0])
             {
-                case "load": StepLoad(); break;
                 case "start": StepStart(); break;
                 case "login": StepLogin(); break;
                 case "settings": StepSettings(); break;
                 case "language": StepLanguage(); break;
                 case "trouble":
                 case "auto":
-                case "line":
-                case "lineauto": WatchSteps.Run(args[0], args[1], int.Parse(args[2])); break;
+                case "line": WatchSteps.Run(args[0], args[1], int.Parse(args[2])); break;
                 default: return 2;
             }
             return 0;
         }
 
-        /// <summary>Program.cs:31-123.</summary>
+        /// <summary>The setup of the steps: the start steps of Program.Main (Program.cs:31-123).</summary>
         private static bool Start()
         {
             AppCommon.LoggerInit((Action<LoggingConfiguration>)null);
@@ -74,27 +72,6 @@ namespace ParentSteps
                 SSCommon.DeteleHistoryFile(DateTime.Now.AddMonths(MainDataList.SupervisionReadOnly.iPreviousFileDeletionMonth * -1));
             TermCommunicationOutputLog.GetRequiredCommandInfo(typeof(TransConst));
             return SSCommon.IsExistsAddressFiles();
-        }
-
-        /// <summary>What the start steps loaded, after what the main window loads (Parent.cs:262-264).</summary>
-        private static void StepLoad()
-        {
-            SSCommon.IsDeviceTypeSettingFileLoad();
-            SSCommon.IsInputStyleFileLoad();
-            SSCommon.IsComboBoxItemsFileLoad();
-            Print("SYSTEM_LANGUAGE", s_LanguageCode);
-            Print("DISPLAY_LANGUAGE", LanguageCommon.g_DisplayLanguage);
-            Print("CMN_MESSAGE_CAPTION", SSConstLanguage.LanguageData.CmnMessageCaption);
-            Print("DLG_TITLE_LOGIN", SSConstLanguage.LanguageData.DlgTitleLogin);
-            Print("GRID_CAPTION_PROGRAM", TransConst.g_dicTermInfoMessage[(ushort)TransConst.Terminal.Program1]);
-            Print("TCP_PORT_NUMBER_SS", MainDataList.SupervisionReadOnly.iTCPPortNumber_SS.ToString());
-            Print("SYSTEM_NAME", MainDataList.SystemData.SystemName);
-            Print("SYSTEM_FOLDER_EXISTS", Directory.Exists(SSCommon.g_LoadSystemDirectry).ToString());
-            Print("TERMINALS", MainDataList.TerminalList.Count.ToString());
-            Print("DEVICE_TYPE_1", MainDataList.DeviceTypes["1"].TypeName);
-            Print("INPUT_STYLE_FU_SMTP_PORT_NO", MainDataList.InputStyle["FU_SMTP_PORT_NO"].MaxInput.ToString());
-            Print("TRANS_METHOD", string.Join(",", SSConstLanguage.ComboBoxItems.SysSettingTransMethod));
-            Print("USER_LIST_HEADER_STYLE", File.Exists(SSCommon.g_ProgramDataPath + @"\Config" + SSCommon.g_FileHeaderStyleList).ToString());
         }
 
         /// <summary>The main window as Program.Main builds it (not shown: showing it opens the login).</summary>

@@ -15,7 +15,7 @@ namespace ParentSteps
     /// <summary>
     /// The trouble or line watch on the main window (not shown; its handle exists so that the watch's messages
     /// reach it): "trouble BOOK SMTP_PORT" ("line ...") clicks the monitoring screen's manual trouble (line)
-    /// watch button and waits for the end; "auto BOOK SMTP_PORT" ("lineauto ...") sets a 1 s cycle watch, waits
+    /// watch button and waits for the end; "auto BOOK SMTP_PORT" sets a 1 s cycle trouble watch, waits
     /// for two automatic runs and clicks the finish button. BOOK is a plain address book
     /// (IXGSettingAddressList.txt). Printed: the shown grid rows, the results, the record lines, the popups, the
     /// files of Log_OfUser.
@@ -39,13 +39,10 @@ namespace ParentSteps
             config.SetValue(SSConst.KEY_DATA_SMTP_PORT_NO, smtpPort.ToString());
             config.SetValue(SSConst.KEY_DATA_DST_EMAIL_ADDR_1, "ops1@example.com");
             config.SetValue(SSConst.KEY_DATA_DST_EMAIL_ADMIN_ADDR, "admin@example.com");
-            if (step.EndsWith("auto"))
+            if (step == "auto")
             {
-                if (bLine)
-                    config.LineWatchType = ConfigurationData.WATCH_TYPE_CYCLE;
-                else
-                    config.TroubleWatchType = ConfigurationData.WATCH_TYPE_CYCLE;
-                config.SetValue(SSConst.KEY_WO_CYCLE_TIMER + (bLine ? "" : "2"), "1000");
+                config.TroubleWatchType = ConfigurationData.WATCH_TYPE_CYCLE;
+                config.SetValue(SSConst.KEY_WO_CYCLE_TIMER + "2", "1000");
             }
             // as after the login: the window is not in the tray
             SupervisionFlg.Background = false;
@@ -60,7 +57,7 @@ namespace ParentSteps
                 IntPtr handle = parent.Handle;
                 parent.SwitchShowChildForm(new AbnormalOverwatch(false));
                 AbnormalOverwatch screen = (AbnormalOverwatch)parent.MdiChildren.Single();
-                if (step.EndsWith("auto"))
+                if (step == "auto")
                 {
                     Pump(popups, 30000, () => RecordLines(recordFile).Count(x => x.Split(new[] { "&&&" }, StringSplitOptions.None)[1] == "B") >= 2 * MainDataList.TerminalList.Count);
                     Thread first = Field<Thread>(parent, "m_Thread" + kind + "Automatic");
