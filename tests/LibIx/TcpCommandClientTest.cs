@@ -68,6 +68,40 @@ namespace Tests.LibIx
         }
 
         [Fact]
+        public async Task ReplyCutShort_IsACommandFailure()
+        {
+            // 127.0.0.53: answers each request with the 8-byte header of a 16-byte reply, then closes
+            TcpListener listener = new TcpListener(IPAddress.Parse("127.0.0.53"), PORT);
+            listener.Start();
+            Task server = Task.Run(async () =>
+            {
+                foreach (byte type in new byte[] { 0x37, 0x1C })
+                {
+                    using (TcpClient peer = await listener.AcceptTcpClientAsync())
+                    {
+                        NetworkStream ns = peer.GetStream();
+                        byte[] request = new byte[4096];
+                        int read = 0;
+                        while (read < 94 || read < (request[90] << 24 | request[91] << 16 | request[92] << 8 | request[93]))
+                            read += await ns.ReadAsync(request, read, request.Length - read);
+                        await ns.WriteAsync(new byte[] { 0x01, type, 0, 0, 0, 0, 0, 16 }, 0, 8);
+                    }
+                }
+            });
+            try
+            {
+                var client = _Client("127.0.0.53");
+                Assert.Equal(TcpCommandExceptionCode.CommandFailure, (await Assert.ThrowsAsync<TcpCommandException>(() => client.SendMcastFwSendCancelCommandAsync())).Code);
+                Assert.Equal(TcpCommandExceptionCode.CommandFailure, (await Assert.ThrowsAsync<TcpCommandException>(() => client.SendPngUploadCommandAsync("a.png", PngUploadMode.Update, PngUploadFileType.Welcome))).Code);
+                await server;
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
         public async Task UnreachableTerminal_IsACommandFailure()
         {
             using (new TerminalStandIn(STATE, "127.0.0.50", PORT))

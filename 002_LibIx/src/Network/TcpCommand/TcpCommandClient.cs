@@ -481,22 +481,26 @@ namespace LibIx.Network.TcpCommand
         public static async Task WriteWithTimeoutAsync(Stream os, byte[] buf, int timeoutMilliseconds=60000)
         {
             AppCommon.Logger.MethodStartLog();
-            var tokenSource = new System.Threading.CancellationTokenSource(timeoutMilliseconds);
-            AppCommon.Logger.Debug("Send DefinitionName[" + TermCommunicationOutputLog.GetDefinitionName(buf) + "]");
-            var writeTask = os.WriteAsync(buf, 0, buf.Length, tokenSource.Token);
-            await await Task.WhenAny(writeTask, Task.Delay(-1, tokenSource.Token));
+            using (var tokenSource = new System.Threading.CancellationTokenSource(timeoutMilliseconds))
+            {
+                AppCommon.Logger.Debug("Send DefinitionName[" + TermCommunicationOutputLog.GetDefinitionName(buf) + "]");
+                var writeTask = os.WriteAsync(buf, 0, buf.Length, tokenSource.Token);
+                await await Task.WhenAny(writeTask, Task.Delay(-1, tokenSource.Token));
+            }
             AppCommon.Logger.MethodEndLog();
         }
 
         static async Task _WriteWithTimeoutAsync(Stream os, byte[] buf, int timeoutMilliseconds = 60000)
         {
             AppCommon.Logger.MethodStartLog();
-            var tokenSource = new System.Threading.CancellationTokenSource(timeoutMilliseconds);
-            AppCommon.Logger.Debug("Send DefinitionName[" + TermCommunicationOutputLog.GetDefinitionName(buf) + "]");
-            var writeTask = os.WriteAsync(buf, 0, buf.Length, tokenSource.Token);
-            await (await Task.WhenAny(writeTask, Task.Delay(-1, tokenSource.Token))
-                    .ConfigureAwait(false))
-                    .ConfigureAwait(false);
+            using (var tokenSource = new System.Threading.CancellationTokenSource(timeoutMilliseconds))
+            {
+                AppCommon.Logger.Debug("Send DefinitionName[" + TermCommunicationOutputLog.GetDefinitionName(buf) + "]");
+                var writeTask = os.WriteAsync(buf, 0, buf.Length, tokenSource.Token);
+                await (await Task.WhenAny(writeTask, Task.Delay(-1, tokenSource.Token))
+                        .ConfigureAwait(false))
+                        .ConfigureAwait(false);
+            }
             AppCommon.Logger.MethodEndLog();
         }
     }

@@ -645,6 +645,8 @@ namespace LibIx.Network.TcpCommand
                 {
                     throw new SocketException(10060);
                 }
+                // 受信が切断等で失敗した時は、その例外を呼出元へ返す
+                await receiveTask;
                 ms.Close();
                 var response = ms.ToArray();
                 AppCommon.Logger.MethodEndLog();
@@ -681,6 +683,8 @@ namespace LibIx.Network.TcpCommand
                 {
                     throw new SocketException(10060);
                 }
+                // 受信が切断等で失敗した時は、その例外を呼出元へ返す
+                await receiveTask.ConfigureAwait(false);
                 ms.Close();
                 var response = ms.ToArray();
                 AppCommon.Logger.MethodEndLog();

@@ -62,20 +62,21 @@ namespace LibIx.SupervisionTool.Files
         }
 
         /// <summary>
-        /// Rewrites the file in place and renames it to the encrypted name only after every line
-        /// was written; on any failure the source file is deleted instead.
+        /// Writes the rewritten lines to a work file, which gets the encrypted name only after every
+        /// line was written, and then deletes the source file; on any failure the work file is
+        /// deleted instead and the source file is kept.
         /// </summary>
         private static void UpgradeFile(string targetFilePath, string upgradeFilePath)
         {
             LibAip4.Net.Application.AppCommon.Logger?.Debug($"Load: File[{targetFilePath}]");
 
-            // Read fully into memory before the writer truncates the same path; the header line is
-            // dropped and replaced with a fixed one below.
+            // Read fully into memory; the header line is dropped and replaced with a fixed one below.
             IEnumerable<string> addressLists = File.ReadAllLines(targetFilePath, System.Text.Encoding.UTF8).Skip(1/* ヘッダ行はスキップ */);
 
+            string workFilePath = upgradeFilePath + ".tmp";
             try
             {
-                using (StreamWriter sw = new StreamWriter(targetFilePath, false, System.Text.Encoding.UTF8))
+                using (StreamWriter sw = new StreamWriter(workFilePath, false, System.Text.Encoding.UTF8))
                 {
                     sw.Write($"SupervisionToolSettingData");
                     sw.Write(sw.NewLine);
@@ -101,15 +102,16 @@ namespace LibIx.SupervisionTool.Files
             catch (Exception ex)
             {
                 LibAip4.Net.Application.AppCommon.Logger.Error(ex, ex.Message);
-                // A half-written file is removed rather than left under the plain name, so no
-                // rename happens and the next run finds no encrypted file.
-                File.Delete(targetFilePath);
+                // A half-written work file is removed; the source file stays, so the next run
+                // finds no encrypted file and upgrades it again.
+                File.Delete(workFilePath);
                 return;
             }
 
             LibAip4.Net.Application.AppCommon.Logger?.Debug($"Address list file upgrade: [{targetFilePath}]->[{upgradeFilePath}]");
             // ファイル名の変更（暗号化対応でつけた名前に変更）
-            File.Move(targetFilePath, upgradeFilePath);
+            File.Move(workFilePath, upgradeFilePath);
+            File.Delete(targetFilePath);
         }
     }
 }
