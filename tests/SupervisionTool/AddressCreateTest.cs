@@ -60,10 +60,16 @@ namespace Tests.SupervisionTool
         public void ImportSample_StoresItEncryptedAndShowsItsTerminals()
         {
             List<string> shown = null;
+            string copied = null;
             List<string> boxes = RunScreen(screen =>
             {
                 Assert.True(Import(screen, _sample));
                 shown = GridRows(screen);
+                // the context menu's Copy on the first terminal's password cell
+                SystemConfigGrid grid = Field<SystemConfigGrid>(screen, "grdAddress");
+                grid.Select(grid.Rows.Fixed, grid.Cols["BI_ADMIN_PASS"].Index, false);
+                grid.ContextMenuStrip.Items[0].PerformClick();
+                copied = Clipboard.GetText();
             });
 
             Assert.Equal(new[] { MessageCommon.MsgConfAddressImport }, boxes);
@@ -82,6 +88,8 @@ namespace Tests.SupervisionTool
             Assert.Equal("1|0001|Lobby station|Lobby|1|1|127.0.0.2||admin|admin|1|101", shown[0]);
             Assert.Equal(3, shown.Count - 1);
             Assert.Equal("EDIT_ROW,ROW_STATUS", shown.Last());
+            // copied as the screen shows it
+            Assert.Equal("*****\n", copied);
 
             // a restart: the address book is read from the system folder and shown again
             MainDataList.TerminalList.Clear();
@@ -103,13 +111,17 @@ namespace Tests.SupervisionTool
             // right fields under another title line than ADDRESS_FILE_TITLE
             string otherTitle = Path.Combine(_dataDir, "title.txt");
             File.WriteAllLines(otherTitle, new[] { "AddressList" }.Concat(File.ReadAllLines(_sample).Skip(1).Select(x => x.Replace("Entrance&&&4&&&", "Entrance&&&2&&&"))));
+            // second terminal's name one character longer than its MAXLENGTH (24)
+            string longName = Path.Combine(_dataDir, "long.txt");
+            File.WriteAllLines(longName, File.ReadAllLines(_sample).Select(x => x.Replace("Entrance door", new string('E', 25))));
             List<string> boxes = RunScreen(screen =>
             {
                 Assert.False(Import(screen, wrong));
                 Assert.False(Import(screen, otherTitle));
+                Assert.False(Import(screen, longName));
             });
 
-            Assert.Equal(new[] { MessageCommon.MsgErrAddressImport, MessageCommon.MsgErrAddressImport }, boxes);
+            Assert.Equal(Enumerable.Repeat(MessageCommon.MsgErrAddressImport, 3), boxes);
             Assert.Equal(before, File.ReadAllBytes(encFile));
             Assert.False(File.Exists(Path.Combine(_systemDir, "IXGSettingAddressList.txt")));
             Assert.Equal(new[] { "0001", "0002", "0003" }, MainDataList.TerminalList.Keys);

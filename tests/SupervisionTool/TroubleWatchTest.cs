@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using SupervisionTool.Controls;
 using Tests.Support;
 using Xunit;
 
@@ -134,6 +135,32 @@ namespace Tests.SupervisionTool
             finally
             {
                 silent.Stop();
+            }
+        }
+
+        [Fact]
+        public void MonitoringGridHeader_OverTheGridsFirst505Columns_KeepsTheNamedOnes()
+        {
+            using (BaseGrid grid = new BaseGrid())
+            {
+                grid.Cols[0].Name = "TRMONI_NODE_NO";
+                grid.Cols[1].Name = "TRMONI_STATUS";
+                List<string> names = new List<string>();
+
+                Assert.Equal(2, grid.CreateHeader(ref names));
+                Assert.Equal(2, grid.Cols.Count);
+            }
+        }
+
+        [Fact]
+        public void ManualWatch_LastTerminalsCheckFailing_StillEndsTheWatch()
+        {
+            // device type 6 is none of DeviceTypeList: the terminal's check ends in an exception
+            using (SmtpServer smtp = new SmtpServer())
+            {
+                Dictionary<string, string> values = _RunWatchSteps("trouble", _Book("0006,Side door,Side,6,127.0.0.87"), smtp.Port);
+
+                Assert.Contains(_Caption("MSG_OVER_WATCH_TROUBLE_MANUAL_FINISH"), values["POPUP1"]);
             }
         }
 

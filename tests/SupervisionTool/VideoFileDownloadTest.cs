@@ -64,6 +64,8 @@ namespace Tests.SupervisionTool
                 });
 
                 Assert.Empty(boxes);
+                // the terminal's certificate is taken for this request only, not for every TLS connection of the program
+                Assert.Null(System.Net.ServicePointManager.ServerCertificateValidationCallback);
                 Assert.Equal(new[]
                 {
                     new[] { "3", "1", "2026/12/01", "10:00:00", "REC_0003_01.mp4" },

@@ -420,9 +420,8 @@ namespace SupervisionTool.Commons
                 {
                     if (!string.IsNullOrEmpty(style.DataType))
                     {
-                        // Reading DataTypeList with a key that is not present throws
-                        // KeyNotFoundException here. The outer catch logs it and rethrows.
-                        SSCommon.WriteLog("Error::ErrChkCommon::" + MethodBase.GetCurrentMethod().Name + "::style.DataTypeList[" + style.DataType + "]=[" + style.DataTypeList[style.DataType] + "] Nothing");
+                        // A data type that DataTypeList does not hold is an input error.
+                        SSCommon.WriteLog("Error::ErrChkCommon::" + MethodBase.GetCurrentMethod().Name + "::style.DataTypeList[" + style.DataType + "] Nothing");
                         bRet = false;
                     }
                     else
@@ -479,6 +478,11 @@ namespace SupervisionTool.Commons
                 }
                 string strLogValue = _ValueToSecretValue(style, tstrValue);
                 // 文字列長チェック
+                if ((style.MaxLength != -1) && (iCnt > style.MaxLength))
+                {
+                    SSCommon.WriteLog("Error::ErrChkCommon::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + ":" + strLogValue + "] MaxLength Over iCnt > MaxLength=[" + iCnt + ">" + style.MaxLength + "]");
+                    return bRet;
+                }
                 if ((style.MinLength != -1) && (iCnt < style.MinLength))
                 {
                     SSCommon.WriteLog("Error::ErrChkCommon::" + MethodBase.GetCurrentMethod().Name + "tstrKeyName:tstrValue=[" + tstrKeyName + ":" + strLogValue + "]" + "style.InputRequired=[" + style.InputRequired.ToString() + "]" + "style.MinLength:iCnt<style.MinLength=[" + style.MinLength + ":" + iCnt + "<" + style.MinLength + "]");

@@ -242,12 +242,11 @@ namespace SupervisionTool.Commons
                 // GetDetailXML has just filled in.
                 SetFilePath();
                 SetCultureInfo();
-                // blnRet is overwritten by each later step. The method returns only the result of
-                // the last step that ran, not a combined result of all steps.
+                // Every step runs; the method returns false when any of them failed.
                 blnRet = ChangeLanguageConfigMember();
 
                 // Add message for term information.
-                blnRet = ChangeTermInfoMessage();
+                blnRet &= ChangeTermInfoMessage();
 
                 // With a null form, only the texts, file names and culture are updated. The menu
                 // bar, combo items and device types are not reloaded, and m_Parent keeps its
@@ -258,7 +257,7 @@ namespace SupervisionTool.Commons
                     m_Parent = mainForm;
                     // m_Parent must be assigned before this call, because
                     // ChangeLanguageDisplayMember uses it without taking a parameter.
-                    blnRet = ChangeLanguageDisplayMember();
+                    blnRet &= ChangeLanguageDisplayMember();
                 }
             }
             catch (Exception)
@@ -283,16 +282,15 @@ namespace SupervisionTool.Commons
             {
                 // Receive text of language file - Detail
                 SSConstLanguage.LanguageData.Clear();
-                // Each loader's result overwrites the previous one, so a missing Detail or Dialog
-                // file is not reflected in the returned value. Only the ConfigMember result
-                // counts.
+                // Every loader runs; a missing Detail, Dialog or ConfigMember file makes the
+                // result false.
                 blnRet = GetDetailXML();
 
                 // Receive text of language file - Dialog
-                blnRet = GetDialogXML();
+                blnRet &= GetDialogXML();
 
                 // Receive text of language file - ConfigMember
-                blnRet = GetConfigMemberXML();
+                blnRet &= GetConfigMemberXML();
             }
             catch (Exception ex)
             {

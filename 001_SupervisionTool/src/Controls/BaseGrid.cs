@@ -135,11 +135,11 @@ namespace SupervisionTool.Controls
                         }
                         else if (t == typeof(string))
                         {
-                            this.Cols[col].TextAlign = TextAlignEnum.RightCenter;
+                            this.Cols[col].TextAlign = TextAlignEnum.LeftCenter;
                         }
                         else if (t == typeof(int))
                         {
-                            this.Cols[col].TextAlign = TextAlignEnum.LeftCenter;
+                            this.Cols[col].TextAlign = TextAlignEnum.RightCenter;
                         }
                         else
                         {
@@ -349,15 +349,17 @@ namespace SupervisionTool.Controls
 
                         default:
 
-                            // An unknown column name only writes a log line. raryHeaderName then
-                            // stays empty, and raryHeaderName[0] below throws.
+                            // A column of an unknown name (such as the unnamed ones left from the
+                            // constructor's 505) gets no caption and is not counted, so the
+                            // column count set below drops it.
                             SSCommon.WriteLog("Error::BaseGrid::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "::" + $"j=[{j}] Nothing");
-                            break;
+                            continue;
                     }
 
                     for (int i = 0; i < raryHeaderName.Count; i++)
                     {
-                        // Caption row i goes into column retVal, which here always equals j.
+                        // Caption row i goes into column retVal, which equals j while no unknown
+                        // column came before.
                         this[i, retVal] = raryHeaderName[i];
                     }
 
@@ -455,8 +457,11 @@ namespace SupervisionTool.Controls
                     {
                         if (!this.Cols[c].Visible) continue;
                         // The displayed text is copied, not the stored value, so mapped columns
-                        // copy their captions. The paste matches these captions back to keys.
-                        strText += SSCommon.TryParseString(this.GetCellRange(r, c).DataDisplay);
+                        // copy their captions and password columns their mask. The paste matches
+                        // these captions back to keys.
+                        string strKeyName = this.Cols[c].Name;
+                        string strCell = SSCommon.TryParseString(this.GetCellRange(r, c).DataDisplay);
+                        strText += MainDataList.InputStyle.ContainsKey(strKeyName) && MainDataList.InputStyle[strKeyName].IsPassword ? new string('*', strCell.Length) : strCell;
                         if (c != cr.c2)
                         {
                             strText += "\t";
@@ -792,10 +797,10 @@ namespace SupervisionTool.Controls
                     //グリッドのクリックしたセルが、チェックボックスの表示セルの場合
                     if (this.Cols[col].DataType != null && this.Cols[col].DataType.Equals(typeof(bool)))
                     {
-                        // Locked cells are recognized only by the back color set on the cell's own
-                        // style.
-                        if (this.GetCellRange(row, col).StyleNew.BackColor == SSConst.m_ColorUnEditable
-                            || this.GetCellRange(row, col).StyleNew.BackColor == SSConst.m_TitleGridColor)
+                        // Locked cells are recognized by the back color the cell shows, set on its
+                        // own, row or column style.
+                        if (this.GetCellRange(row, col).StyleDisplay.BackColor == SSConst.m_ColorUnEditable
+                            || this.GetCellRange(row, col).StyleDisplay.BackColor == SSConst.m_TitleGridColor)
                         {
                             return;
                         }
@@ -819,9 +824,9 @@ namespace SupervisionTool.Controls
                         if (this.Cols[col].Name != "TERSEL_SELECT")
                         {
                             this.GetCellRange(row, col).StyleNew.BackColor = SSConst.m_ColorEdit;
-                            // Unlike paste, this writes EDIT_ROW without checking that the column
-                            // exists.
-                            this.SetData(row, "EDIT_ROW", true);
+                            // As in paste, EDIT_ROW is written only where the grid has that column.
+                            if (this.Cols.Contains("EDIT_ROW"))
+                                this.SetData(row, "EDIT_ROW", true);
                             SSCommon.g_EditFlag = true;
                         }
                     }

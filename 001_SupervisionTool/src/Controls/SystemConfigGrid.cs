@@ -95,10 +95,10 @@ namespace SupervisionTool.Controls
 
                             case "Decimal":
                                 this.Cols[key].TextAlign = TextAlignEnum.RightCenter;
-                                // Single, UInt32 and Int32 column types make the grid convert the
+                                // Decimal, UInt32 and Int32 column types make the grid convert the
                                 // text it stores. Numeric columns are only right-aligned and keep
                                 // an untyped value.
-                                this.Cols[key].DataType = Type.GetType("System.Single");
+                                this.Cols[key].DataType = Type.GetType("System.Decimal");
                                 break;
 
                             case "UInt":
@@ -177,10 +177,8 @@ namespace SupervisionTool.Controls
                     {
                         for (int j = intSrcCol; j <= intDstCol; j++)
                         {
-                            // This tests visibility of the last column in the range, not of column
-                            // j. Hidden columns inside the range still get AfterEdit when the
-                            // range ends on a visible one.
-                            if (this.Cols[intDstCol].Visible)
+                            // Hidden columns inside the range get no AfterEdit.
+                            if (this.Cols[j].Visible)
                             {
                                 // Checkbox columns are left out, since their toggle is handled by
                                 // the Click handler.
@@ -195,6 +193,8 @@ namespace SupervisionTool.Controls
 
                 if (editEditorSetting)
                 {
+                    // The menu of the editor's previous setup is released first.
+                    Editor.ContextMenuStrip?.Dispose();
                     Editor.ContextMenuStrip = MenuContext;
                 }
                 else
@@ -265,8 +265,8 @@ namespace SupervisionTool.Controls
                         return;
                     }
 
-                    // 現在のセルが編集不可なら終了
-                    if (GetCellRange(row, col).StyleNew.BackColor == SSConst.m_ColorUnEditable || GetCellRange(row, col).StyleNew.BackColor == SSConst.m_TitleGridColor)
+                    // 現在のセルが編集不可なら終了（セル・行・列のどれに付いた色でも）
+                    if (GetCellRange(row, col).StyleDisplay.BackColor == SSConst.m_ColorUnEditable || GetCellRange(row, col).StyleDisplay.BackColor == SSConst.m_TitleGridColor)
                     {
                         return;
                     }
@@ -370,7 +370,7 @@ namespace SupervisionTool.Controls
                 // TextBoxのみ右クリックメニューを差し替え
                 if (((this.Editor as TextBox) != null))
                 {
-                    // A new context menu is attached to the editor on every editor setup, so copy
+                    // A new context menu replaces the editor's on every editor setup, so copy
                     // and paste still work while a cell is being edited.
                     InitializeContextMenu(true);
                 }
@@ -813,7 +813,10 @@ namespace SupervisionTool.Controls
                         {
                             if (this.Cols[c].Visible)
                             {
-                                copyData += SSCommon.TryParseString(GetCellRange(r, c).DataDisplay);
+                                string key = this.Cols[c].Name;
+                                string text = SSCommon.TryParseString(GetCellRange(r, c).DataDisplay);
+                                // Password columns are copied masked, as the screen shows them.
+                                copyData += MainDataList.InputStyle.ContainsKey(key) && MainDataList.InputStyle[key].IsPassword ? new string('*', text.Length) : text;
                                 if (c != rg.c2)
                                 {
                                     copyData += "\t";

@@ -29,8 +29,7 @@ namespace SupervisionTool.Dialogs
             try
             {
                 // This flag stays false while the constructor fills the controls and is set back
-                // to true only at the end. If an exception is thrown first, the catch below skips
-                // the reset and the flag stays false.
+                // to true at the end, or by the catch below when an exception is thrown first.
                 SSCommon.g_ControlUpdateValue = false;
 
                 InitializeComponent();
@@ -78,6 +77,7 @@ namespace SupervisionTool.Dialogs
             {
                 // The error is reported and the form is still built. Fields loaded before the
                 // failure keep their values and the rest stay at their designer values.
+                SSCommon.g_ControlUpdateValue = true;
                 SSCommon.MessageError(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, er);
             }
         }

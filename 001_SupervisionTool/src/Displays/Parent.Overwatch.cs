@@ -223,13 +223,16 @@ namespace SupervisionTool.Displays
                     }
                     Thread thread = new Thread(bLine ? (ParameterizedThreadStart)CheckLineOneTermThread : CheckTroubleOneTermThread);
                     thread.IsBackground = true;
-                    if (bLine)
+                    lock (GetAddDataLock(bLine))
                     {
-                        SupervisionFlg.LineWatchThreadCount++;
-                    }
-                    else
-                    {
-                        SupervisionFlg.TroubleWatchThreadCount++;
+                        if (bLine)
+                        {
+                            SupervisionFlg.LineWatchThreadCount++;
+                        }
+                        else
+                        {
+                            SupervisionFlg.TroubleWatchThreadCount++;
+                        }
                     }
                     thread.Start(strTerminalNumber);
                     threads.Add(thread);
@@ -262,7 +265,7 @@ namespace SupervisionTool.Displays
                 {
                     SetWatchStatus(bLine, SupervisionFlg.THREAD_STATUS.END);
                 }
-                // 最後の端末が例外で終わった時は終了イベントが来ないので、一覧はここでも表示し直す
+                // 閉じる要求で数えずに終わった端末があると終了イベントが来ないので、一覧はここでも表示し直す
                 SetWatchMsgEvent(bLine ? m_hLineMsgDispStaEvent : SSCommon.g_hTroubleMsgDispStaEvent);
             }
         }
@@ -391,10 +394,22 @@ namespace SupervisionTool.Displays
             catch (Exception ex)
             {
                 SSCommon.WriteLog("Exception::Parent::" + MethodBase.GetCurrentMethod().Name + "::" + ex);
+                // 例外で終わった端末も終了に数え、最後の端末なら終了を知らせる
+                lock (m_lockAddLineDataObject)
+                {
+                    SupervisionFlg.LineWatchFinishCount++;
+                    if (SupervisionFlg.LineWatchFinishCount >= SupervisionFlg.LineWatchAllCount)
+                    {
+                        SetWatchMsgEvent(m_hLineMsgEndEvent);
+                    }
+                }
             }
             finally
             {
-                SupervisionFlg.LineWatchThreadCount--;
+                lock (m_lockAddLineDataObject)
+                {
+                    SupervisionFlg.LineWatchThreadCount--;
+                }
             }
         }
 

@@ -30,7 +30,8 @@ namespace SupervisionTool.Displays
         {
             // Runs once per terminal, with state holding the terminal number. Every exit passes
             // through finally, so TroubleWatchThreadCount always drops by one. An exception counts
-            // the terminal as finished, so the finish count can still reach the total.
+            // the terminal as finished, so the finish count can still reach the total and the
+            // last terminal signals the end.
             try
             {
                 // [2013/12/27]画面が閉じられようとしているときは、何も処理しない
@@ -895,9 +896,16 @@ namespace SupervisionTool.Displays
             }
             catch (Exception ex)
             {
-                // The finish count still moves forward on an exception, but no end event is
-                // signalled from this path.
-                SupervisionFlg.TroubleWatchFinishCount++;
+                // The finish count still moves forward on an exception, under the same lock as
+                // the other terminals' count, and the last terminal signals the end here too.
+                lock (m_lockAddTroubleDataObject)
+                {
+                    SupervisionFlg.TroubleWatchFinishCount++;
+                    if (SupervisionFlg.TroubleWatchFinishCount >= SupervisionFlg.TroubleWatchAllCount)
+                    {
+                        SetWatchMsgEvent(SSCommon.g_hTroubleMsgEndEvent);
+                    }
+                }
                 SSCommon.WriteLog(
                     "Exception::Parent::" + System.Reflection.MethodBase.GetCurrentMethod().Name + "::" + ex);
 
@@ -906,7 +914,10 @@ namespace SupervisionTool.Displays
             }
             finally
             {
-                SupervisionFlg.TroubleWatchThreadCount--;
+                lock (m_lockAddTroubleDataObject)
+                {
+                    SupervisionFlg.TroubleWatchThreadCount--;
+                }
             }
         }
 

@@ -506,15 +506,16 @@ namespace SupervisionTool.Transmissions
                 strMailData += "Content-Type: text/plain; charset=\"utf-8\"" + Environment.NewLine;
                 if (MainDataList.SupervisionData.strLanguage.Equals("1"))
                 {
-                    strMailData += "Content-Transfer-Encoding: 7bit" + Environment.NewLine + Environment.NewLine;
+                    strMailData += "Content-Transfer-Encoding: 8bit" + Environment.NewLine + Environment.NewLine;
                     strMailData += SjisToUft8(sMailSendData.strEmailMessage) + Environment.NewLine;
                 }
                 else
                 {
-                    strMailData += "Content-Transfer-Encoding: 7bit" + Environment.NewLine + Environment.NewLine;
+                    strMailData += "Content-Transfer-Encoding: 8bit" + Environment.NewLine + Environment.NewLine;
                     strMailData += sMailSendData.strEmailMessage + Environment.NewLine;
                 }
-                strMailData = strMailData.Replace(Environment.NewLine + "." + Environment.NewLine, Environment.NewLine + ".." + Environment.NewLine);
+                // Every line that begins with a dot gets a second dot, not only a line that is a single dot.
+                strMailData = strMailData.Replace("\n.", "\n..");
                 strMailData = strMailData + Environment.NewLine + ".";
                 // SMTP lines end with CRLF whatever the platform's NewLine is.
                 strMailData = strMailData.Replace("\r\n", "\n").Replace("\n", "\r\n");
@@ -1050,6 +1051,7 @@ namespace SupervisionTool.Transmissions
                 }
 
                 var pingReply = ping.Send(strPingAddr);
+                ping.Dispose();
                 if (pingReply.Status != IPStatus.Success)
                 {
                     SSCommon.WriteLog("Info::SMTPCommon::" + MethodInfo.GetCurrentMethod().Name + "::strNode:strIPadress:Status=[" + strNode + ":" + strPingAddr + ":" + pingReply.Status + "] Success=[" + IPStatus.Success + "] NG");
@@ -1178,8 +1180,8 @@ namespace SupervisionTool.Transmissions
             HttpWebRequest objHttpWebRequest = (HttpWebRequest)WebRequest.Create(strCgiList);
             try
             {
-                // サーバー証明書チェックキー登録
-                ServicePointManager.ServerCertificateValidationCallback = RemoteCertificateValidationCallback;
+                // サーバー証明書チェックキー登録（この要求にだけ。プロセス全体には登録しない）
+                objHttpWebRequest.ServerCertificateValidationCallback = RemoteCertificateValidationCallback;
 
                 objHttpWebRequest.Timeout = MainDataList.SupervisionReadOnly.iVideoFileDownloadTimeout;
                 using (HttpWebResponse objHttpWebResponse = (HttpWebResponse)objHttpWebRequest.GetResponse())

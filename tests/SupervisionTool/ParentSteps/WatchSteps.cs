@@ -52,6 +52,10 @@ namespace ParentSteps
             List<string> popups = new List<string>();
             string recordFile = bLine ? SSCommon.CreateLineOverWatchRecordFileName(DateTime.Now) : SSCommon.CreateTroubleOverWatchRecordFileName(DateTime.Now);
 
+            // an error box (such as that of a terminal whose check failed) is answered as it opens
+            System.Windows.Forms.Timer boxCloser = new System.Windows.Forms.Timer { Interval = 100 };
+            boxCloser.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList().ForEach(x => x.DialogResult = DialogResult.OK);
+            boxCloser.Start();
             using (Parent parent = new Parent())
             {
                 IntPtr handle = parent.Handle;
